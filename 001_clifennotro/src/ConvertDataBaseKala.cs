@@ -1,0 +1,123 @@
+namespace cli.fennotro
+{
+	using System;
+	using System.Runtime.CompilerServices;
+	using ikvm.@internal;
+	using java.io;
+	using java.lang;
+	using org.garret.perst;
+	
+	
+	public class ConvertDataBaseKala : java.lang.Object
+	{
+		
+		internal static Storage db;
+		
+		internal const int TRANSACTION_PERIOD = 500;
+		
+		internal const int PAGE_POOL_SIZE = 65536;
+
+		
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public ConvertDataBaseKala()
+		{
+		}
+		
+		/// <summary>
+		/// Imports the item file only when the database has no root yet; on an existing database
+		/// nothing is read or logged.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public virtual void covert(string strPathDataBase, string strPathKala, string strDelimiterKala, string strPathLog)
+		{
+			OSFile osFile = new OSFile(strPathDataBase, false, false);
+			try
+			{
+				File file = new File(strPathLog);
+				if (file.exists())
+				{
+					file.createNewFile();
+				}
+				FileWriter fileWriter = new FileWriter(file);
+				db = StorageFactory.getInstance().createStorage();
+				// Page pool size matches PAGE_POOL_SIZE.
+				db.open(osFile, 65536);
+				Root root = (Root)db.getRoot();
+				if (root == null)
+				{
+					root = new Root(db);
+					db.setRoot(root);
+					try
+					{
+						File file2 = new File(strPathKala);
+						FileReader fileReader = new FileReader(file2);
+						BufferedReader bufferedReader = new BufferedReader(fileReader);
+						if (bufferedReader == null)
+						{
+							string message = "File Does Not Exist";
+							throw new java.lang.Exception(message);
+						}
+						int lineCount = 0;
+						string line;
+						while ((line = bufferedReader.readLine()) != null)
+						{
+							// Lines with fewer than seven fields throw IndexOutOfBounds, which the
+							// NumberFormatException handler does not catch, so the outer handler
+							// ends the whole import.
+							string[] array = java.lang.String.instancehelper_split(line, strDelimiterKala);
+						    try
+						    {
+                                Anbar anbar = new Anbar(db);
+                                anbar.name = array[0];
+                                anbar.code = java.lang.Integer.parseInt(array[1]);
+                                anbar.mojodi = java.lang.Float.parseFloat(array[2]);
+                                anbar.fanni = (array[3]);
+                                anbar.ldatekh = (array[4]);
+                                anbar.lmablaghkh = java.lang.Float.parseFloat(array[5]);
+                                anbar.moadel = java.lang.Float.parseFloat(array[6]);
+                                // Unique indexes return false on a duplicate key instead of
+                                // throwing, so a repeated code, name or quantity is left out of
+                                // that index without any log entry.
+                                root.kalaCode.put(new org.garret.perst.Key(anbar.code), anbar);
+                                root.kalaName.put(new org.garret.perst.Key(anbar.name), anbar);
+                                root.kalaMojodi.put(new org.garret.perst.Key(anbar.mojodi), anbar);
+                                root.kalaFanni.put(anbar.fanni, anbar);
+						    }
+						    catch (java.lang.NumberFormatException ex)
+						    {
+						        java.lang.System.@out.println(array[0]);
+						        ex.printStackTrace();
+						        fileWriter.write(new StringBuilder().append("###################### cant convert ######################\r\n").append(line).append("\r\n").append(ex.getMessage()).append("\r\n").append(java.lang.Object.instancehelper_toString(ex.getStackTrace())).toString());
+						    }
+
+                            // Counts every line, whether it failed or not, so a commit happens
+                            // after every 500 lines read.
+                            lineCount++;
+							if (lineCount % TRANSACTION_PERIOD == 0)
+							{
+								db.commit();
+								// The root is fetched again after each commit.
+								root = (Root)db.getRoot();
+							}
+						}
+                        bufferedReader.close();
+					}
+					catch (System.Exception ex)
+					{
+						java.lang.Throwable.instancehelper_printStackTrace(ex);
+						fileWriter.write(new StringBuilder().append("******************** Exception ***********************\r\n").append(java.lang.Throwable.instancehelper_getMessage(ex)).append("\r\n").append((object)java.lang.Throwable.instancehelper_getStackTrace(ex)).toString());
+					}
+
+                    // Final commit keeps the batch that was in progress even when reading stopped
+                    // with an exception.
+                    db.commit();
+                    fileWriter.close();
+				}
+			}
+			catch (System.Exception ex)
+			{
+				java.lang.Throwable.instancehelper_printStackTrace(ex);
+			}
+		}
+	}
+}

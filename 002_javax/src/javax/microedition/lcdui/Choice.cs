@@ -1,0 +1,50 @@
+using IKVM.Attributes;
+
+namespace javax.microedition.lcdui
+{
+	public interface Choice
+	{
+		/// <summary>
+		/// The modes start at 1, so an int left at 0 matches none of them.
+		/// </summary>
+		public const int EXCLUSIVE = 1;
+
+		public const int MULTIPLE = 2;
+
+		public const int IMPLICIT = 3;
+
+		[HideFromJava]
+		public static class __Fields
+		{
+			public const int EXCLUSIVE = 1;
+
+			public const int MULTIPLE = 2;
+
+			public const int IMPLICIT = 3;
+		}
+
+		int size();
+
+		string getString(int i);
+
+		Image getImage(int i);
+
+		int append(string str, Image i);
+
+		void insert(int i1, string str, Image i2);
+
+		void delete(int i);
+
+		void set(int i1, string str, Image i2);
+
+		bool isSelected(int i);
+
+		int getSelectedIndex();
+
+		int getSelectedFlags(bool[] barr);
+
+		void setSelectedIndex(int i, bool b);
+
+		void setSelectedFlags(bool[] barr);
+	}
+}

@@ -1,0 +1,29 @@
+using System;
+
+namespace javax.microedition.location
+{
+	internal sealed class Util : java.lang.Object
+	{
+		/// <summary>
+		/// Both bounds are inclusive. NaN fails both comparisons, so it is caught by the separate
+		/// check.
+		/// </summary>
+		internal static void checkRange(double value, double min, double max, String message)
+		{
+			if (value < min || value > max)
+			{
+				String text = new java.lang.StringBuffer().append(message).append(value).toString();
+				throw new java.lang.IllegalArgumentException(text);
+			}
+			if (java.lang.Double.isNaN(value))
+			{
+				String text = message + "NaN";
+				throw new java.lang.IllegalArgumentException(text);
+			}
+		}
+
+		internal Util()
+		{
+		}
+	}
+}

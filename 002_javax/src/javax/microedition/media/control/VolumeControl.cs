@@ -1,0 +1,19 @@
+using IKVM.Attributes;
+
+namespace javax.microedition.media.control
+{
+	[Implements(new string[] {
+		"javax.microedition.media.Control"
+	})]
+	public interface VolumeControl : Control
+	{
+		// Mute state and level have separate getters, and setLevel returns an int.
+		void setMute(bool b);
+
+		bool isMuted();
+
+		int setLevel(int i);
+
+		int getLevel();
+	}
+}
