@@ -131,7 +131,7 @@ namespace cli.fennotro
 							// index. The customer file must therefore be loaded and committed
 							// first, and a voucher whose customer is missing goes to the log
 							// instead of being stored.
-							Customer customer = (Customer)((GenericIndex)root.ctmCode).get(new Key(num2));
+							Customer customer = (Customer)((GenericIndex)root.ctmCode).get(new Key((long)num2));
 							if (customer == null)
 							{
 								java.lang.System.@out.println(new java.lang.StringBuilder().append("Failed to find team ").append(num2).toString());

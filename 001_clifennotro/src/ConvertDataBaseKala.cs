@@ -102,7 +102,7 @@ namespace cli.fennotro
 						}
                         bufferedReader.close();
 					}
-					catch (System.Exception ex)
+					catch (global::System.Exception ex)
 					{
 						java.lang.Throwable.instancehelper_printStackTrace(ex);
 						fileWriter.write(new StringBuilder().append("******************** Exception ***********************\r\n").append(java.lang.Throwable.instancehelper_getMessage(ex)).append("\r\n").append((object)java.lang.Throwable.instancehelper_getStackTrace(ex)).toString());
@@ -114,7 +114,7 @@ namespace cli.fennotro
                     fileWriter.close();
 				}
 			}
-			catch (System.Exception ex)
+			catch (global::System.Exception ex)
 			{
 				java.lang.Throwable.instancehelper_printStackTrace(ex);
 			}

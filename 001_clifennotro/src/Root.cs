@@ -4,6 +4,7 @@ namespace cli.fennotro
 	using System.Runtime.CompilerServices;
 	using ikvm.@internal;
 	using org.garret.perst;
+	using Index = org.garret.perst.Index;
 	
 	
 	/// <summary>
