@@ -1,16 +1,95 @@
 // Stand-in for the Java-to-.NET converter's runtime (IKVM.Attributes): the markers it puts on
-// converted types. They carry what they are given and have no effect.
+// converted types and members. They carry what they are given and have no effect.
+using global::System;
+
 namespace IKVM.Attributes
 {
+	/// <summary>Java access flags.</summary>
+	public enum Modifiers : ushort
+	{
+		Private = 0x0002,
+		Static = 0x0008,
+		Final = 0x0010,
+		Super = 0x0020,
+		Abstract = 0x0400
+	}
+
 	/// <summary>The Java interfaces a converted type implements.</summary>
-	[global::System.AttributeUsage(global::System.AttributeTargets.Class | global::System.AttributeTargets.Interface | global::System.AttributeTargets.Struct)]
-	public sealed class ImplementsAttribute : global::System.Attribute
+	[AttributeUsage(AttributeTargets.Class | AttributeTargets.Interface | AttributeTargets.Struct)]
+	public sealed class ImplementsAttribute : Attribute
 	{
 		public ImplementsAttribute(string[] interfaces)
 		{
-			Interfaces = interfaces;
+		}
+	}
+
+	/// <summary>The checked exceptions a converted member declares.</summary>
+	[AttributeUsage(AttributeTargets.All)]
+	public sealed class ThrowsAttribute : Attribute
+	{
+		public ThrowsAttribute(string[] classes)
+		{
+		}
+	}
+
+	/// <summary>The Java line numbers of a converted member.</summary>
+	[AttributeUsage(AttributeTargets.All)]
+	public sealed class LineNumberTableAttribute : Attribute
+	{
+		public LineNumberTableAttribute(ushort line)
+		{
 		}
 
-		public string[] Interfaces { get; }
+		public LineNumberTableAttribute(byte[] table)
+		{
+		}
+	}
+
+	/// <summary>A member that Java code does not see.</summary>
+	[AttributeUsage(AttributeTargets.All)]
+	public sealed class HideFromJavaAttribute : Attribute
+	{
+	}
+
+	[AttributeUsage(AttributeTargets.All)]
+	public sealed class SourceFileAttribute : Attribute
+	{
+		public SourceFileAttribute(string file)
+		{
+		}
+	}
+
+	[AttributeUsage(AttributeTargets.All)]
+	public sealed class InnerClassAttribute : Attribute
+	{
+		public InnerClassAttribute(string innerClassName, Modifiers modifiers)
+		{
+		}
+	}
+
+	[AttributeUsage(AttributeTargets.All)]
+	public sealed class ModifiersAttribute : Attribute
+	{
+		public ModifiersAttribute(Modifiers modifiers)
+		{
+		}
+	}
+}
+
+namespace IKVM.Runtime
+{
+	/// <summary>Java's bytecode conversions.</summary>
+	public static class ByteCodeHelper
+	{
+		/// <summary>double to int as Java does it: NaN gives 0, values out of range the nearest bound.</summary>
+		public static int d2i(double d)
+		{
+			return double.IsNaN(d) ? 0 : d >= int.MaxValue ? int.MaxValue : d <= int.MinValue ? int.MinValue : (int)d;
+		}
+
+		public static long d2l(double d)
+		{
+			return double.IsNaN(d) ? 0 : d >= long.MaxValue ? long.MaxValue : d <= long.MinValue ? long.MinValue : (long)d;
+		}
 	}
 }

@@ -198,3 +198,28 @@ namespace java.io
 		}
 	}
 }
+
+namespace java.io
+{
+	public abstract class OutputStream : java.lang.Object
+	{
+		public abstract void write(int b);
+
+		public void write(byte[] b)
+		{
+			write(b, 0, b.Length);
+		}
+
+		public virtual void write(byte[] b, int off, int len)
+		{
+			for (int i = 0; i < len; i++)
+			{
+				write(b[off + i]);
+			}
+		}
+
+		public virtual void close()
+		{
+		}
+	}
+}

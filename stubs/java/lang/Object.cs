@@ -128,5 +128,10 @@ namespace java.lang
 		private System()
 		{
 		}
+
+		public static long currentTimeMillis()
+		{
+			return global::System.DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+		}
 	}
 }

@@ -118,3 +118,56 @@ namespace java.lang
 		}
 	}
 }
+
+namespace java.lang
+{
+	public class IndexOutOfBoundsException : RuntimeException
+	{
+		public IndexOutOfBoundsException()
+		{
+		}
+	}
+
+	public class Error : Throwable
+	{
+		public Error()
+		{
+		}
+
+		public Error(string message) : base(message)
+		{
+		}
+	}
+
+	public class AbstractMethodError : Error
+	{
+		public AbstractMethodError()
+		{
+		}
+
+		public AbstractMethodError(string message) : base(message)
+		{
+		}
+	}
+
+	public class IllegalAccessError : Error
+	{
+		public IllegalAccessError(string message) : base(message)
+		{
+		}
+	}
+
+	public class NoSuchFieldError : Error
+	{
+		public NoSuchFieldError(string message) : base(message)
+		{
+		}
+	}
+
+	public class NoSuchMethodError : Error
+	{
+		public NoSuchMethodError(string message) : base(message)
+		{
+		}
+	}
+}

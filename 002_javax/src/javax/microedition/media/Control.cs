@@ -1,0 +1,7 @@
+namespace javax.microedition.media
+{
+	/// <summary>The base of the media control interfaces.</summary>
+	public interface Control
+	{
+	}
+}
