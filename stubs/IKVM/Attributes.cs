@@ -76,6 +76,14 @@ namespace IKVM.Attributes
 	}
 }
 
+namespace ikvm.lang
+{
+	/// <summary>Holds the namespace that converted files import; nothing in it is called.</summary>
+	internal static class Namespace
+	{
+	}
+}
+
 namespace IKVM.Runtime
 {
 	/// <summary>Java's bytecode conversions.</summary>
@@ -90,6 +98,20 @@ namespace IKVM.Runtime
 		public static long d2l(double d)
 		{
 			return double.IsNaN(d) ? 0 : d >= long.MaxValue ? long.MaxValue : d <= long.MinValue ? long.MinValue : (long)d;
+		}
+
+		public enum MapFlags
+		{
+			None
+		}
+
+		/// <summary>The Java exception for a caught .NET one (a null dereference is a
+		/// NullPointerException, a bad array index an ArrayIndexOutOfBoundsException), or null when
+		/// that is not a T.</summary>
+		public static T MapException<T>(Exception x, MapFlags mode) where T : Exception
+		{
+			Exception mapped = x is NullReferenceException ? new java.lang.NullPointerException() : x is IndexOutOfRangeException ? new java.lang.ArrayIndexOutOfBoundsException() : x;
+			return mapped as T;
 		}
 	}
 }

@@ -80,8 +80,6 @@ namespace java.lang
 
 	public class Float : Object
 	{
-		private static readonly Regex literal = new Regex("^[+-]?(NaN|Infinity|(([0-9]+\\.?[0-9]*|\\.[0-9]+)([eE][+-]?[0-9]+)?)[fFdD]?)$");
-
 		private readonly float value;
 
 		public Float(float value)
@@ -94,63 +92,95 @@ namespace java.lang
 			return toString(value);
 		}
 
-		/// <summary>The shortest digits that read back: plain from 1e-3 up to 1e7, "d.dddEn" outside.</summary>
 		public static string toString(float f)
 		{
-			if (float.IsNaN(f))
+			return Double.format(f, global::System.Math.Abs(f).ToString("R", CultureInfo.InvariantCulture));
+		}
+
+		public static float parseFloat(string s)
+		{
+			return float.Parse(Double.literal(s), NumberStyles.Float, CultureInfo.InvariantCulture);
+		}
+
+		public static bool isNaN(float v)
+		{
+			return float.IsNaN(v);
+		}
+	}
+
+	public class Double : Object
+	{
+		private static readonly Regex literalPattern = new Regex("^[+-]?(NaN|Infinity|(([0-9]+\\.?[0-9]*|\\.[0-9]+)([eE][+-]?[0-9]+)?)[fFdD]?)$");
+
+		public static string toString(double d)
+		{
+			return format(d, global::System.Math.Abs(d).ToString("R", CultureInfo.InvariantCulture));
+		}
+
+		/// <summary>Java's text of a number from the shortest digits that read back (.NET's "R" text of
+		/// its magnitude): plain from 1e-3 up to 1e7, "d.dddEn" outside.</summary>
+		internal static string format(double v, string shortest)
+		{
+			if (double.IsNaN(v))
 			{
 				return "NaN";
 			}
-			if (float.IsInfinity(f))
+			if (double.IsInfinity(v))
 			{
-				return f > 0 ? "Infinity" : "-Infinity";
+				return v > 0 ? "Infinity" : "-Infinity";
 			}
-			if (f == 0)
+			if (v == 0)
 			{
-				return float.IsNegative(f) ? "-0.0" : "0.0";
+				return double.IsNegative(v) ? "-0.0" : "0.0";
 			}
-			string r = global::System.Math.Abs(f).ToString("R", CultureInfo.InvariantCulture);
-			int e = r.IndexOf('E');
-			string mantissa = e < 0 ? r : r.Substring(0, e);
+			int e = shortest.IndexOf('E');
+			string mantissa = e < 0 ? shortest : shortest.Substring(0, e);
 			int point = mantissa.IndexOf('.');
 			string digits = mantissa.Replace(".", "");
-			int exponent = (point < 0 ? mantissa.Length : point) + (e < 0 ? 0 : int.Parse(r.Substring(e + 1), CultureInfo.InvariantCulture));
-			int lead = digits.Length - digits.TrimStart('0').Length;
+			int exponent = (point < 0 ? mantissa.Length : point) + (e < 0 ? 0 : int.Parse(shortest.Substring(e + 1), CultureInfo.InvariantCulture));
+			exponent -= digits.Length - digits.TrimStart('0').Length;
 			digits = digits.Trim('0');
-			exponent -= lead;
-			string sign = f < 0 ? "-" : "";
-			if (f >= 1e-3f || f <= -1e-3f)
+			string sign = v < 0 ? "-" : "";
+			double magnitude = global::System.Math.Abs(v);
+			if (magnitude < 1e-3 || magnitude >= 1e7)
 			{
-				if (f < 1e7f && f > -1e7f)
-				{
-					if (exponent <= 0)
-					{
-						return sign + "0." + new string('0', -exponent) + digits;
-					}
-					if (exponent >= digits.Length)
-					{
-						return sign + digits + new string('0', exponent - digits.Length) + ".0";
-					}
-					return sign + digits.Substring(0, exponent) + "." + digits.Substring(exponent);
-				}
+				return sign + digits[0] + "." + (digits.Length > 1 ? digits.Substring(1) : "0") + "E" + (exponent - 1);
 			}
-			return sign + digits[0] + "." + (digits.Length > 1 ? digits.Substring(1) : "0") + "E" + (exponent - 1);
+			if (exponent <= 0)
+			{
+				return sign + "0." + new string('0', -exponent) + digits;
+			}
+			if (exponent >= digits.Length)
+			{
+				return sign + digits + new string('0', exponent - digits.Length) + ".0";
+			}
+			return sign + digits.Substring(0, exponent) + "." + digits.Substring(exponent);
 		}
 
-		/// <summary>A Java float literal in ASCII digits, with white space up to U+0020 around it.</summary>
-		public static float parseFloat(string s)
+		/// <summary>A Java floating-point literal in ASCII digits, with white space up to U+0020 around
+		/// it, as .NET parses it.</summary>
+		internal static string literal(string s)
 		{
 			string t = String.instancehelper_trim(s);
 			if (t.Length == 0)
 			{
 				throw new NumberFormatException("empty String");
 			}
-			if (!literal.IsMatch(t))
+			if (!literalPattern.IsMatch(t))
 			{
 				throw new NumberFormatException("For input string: \"" + s + "\"");
 			}
-			t = t.TrimEnd('f', 'F', 'd', 'D');
-			return float.Parse(t, NumberStyles.Float, CultureInfo.InvariantCulture);
+			return t.TrimEnd('f', 'F', 'd', 'D');
+		}
+
+		public static double parseDouble(string s)
+		{
+			return double.Parse(literal(s), NumberStyles.Float, CultureInfo.InvariantCulture);
+		}
+
+		public static bool isNaN(double v)
+		{
+			return double.IsNaN(v);
 		}
 	}
 
@@ -178,6 +208,11 @@ namespace java.lang
 		public AbstractStringBuilder append(int i)
 		{
 			return append(Integer.toString(i));
+		}
+
+		public AbstractStringBuilder append(double d)
+		{
+			return append(Double.toString(d));
 		}
 
 		public AbstractStringBuilder append(char c)

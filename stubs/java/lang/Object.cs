@@ -1,6 +1,7 @@
-// Stand-in for the Java class library (java.lang): Object, Class, the String helpers and System,
-// as the converted code calls them, handing on to .NET.
+// Stand-in for the Java class library (java.lang): Object, Class, the String helpers, System,
+// Thread and Math, as the converted code calls them, handing on to .NET.
 using System.Runtime.CompilerServices;
+using System.Threading;
 using System.Text.RegularExpressions;
 
 namespace java.lang
@@ -25,6 +26,30 @@ namespace java.lang
 		public override string ToString()
 		{
 			return toString();
+		}
+
+		/// <summary>Waits on this object's monitor, the one lock (this) takes.</summary>
+		public void wait()
+		{
+			Monitor.Wait(this);
+		}
+
+		/// <summary>As wait(), for at most the milliseconds given; 0 waits without a limit.</summary>
+		public void wait(long timeout)
+		{
+			if (timeout == 0)
+			{
+				Monitor.Wait(this);
+			}
+			else
+			{
+				Monitor.Wait(this, global::System.TimeSpan.FromMilliseconds(timeout));
+			}
+		}
+
+		public void notify()
+		{
+			Monitor.Pulse(this);
 		}
 
 		/// <summary>Java's toString on any object: Java objects answer for themselves, arrays print as
@@ -132,6 +157,60 @@ namespace java.lang
 		public static long currentTimeMillis()
 		{
 			return global::System.DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+		}
+	}
+}
+
+namespace java.lang
+{
+	public interface Runnable
+	{
+		void run();
+	}
+
+	/// <summary>A background thread running a Runnable. What escapes run() ends only the thread, as in
+	/// Java, after it is printed.</summary>
+	public class Thread : Object
+	{
+		private readonly global::System.Threading.Thread thread;
+
+		public Thread(Runnable target)
+		{
+			thread = new global::System.Threading.Thread(() =>
+			{
+				try
+				{
+					target.run();
+				}
+				catch (global::System.Exception e)
+				{
+					Throwable.instancehelper_printStackTrace(e);
+				}
+			});
+			thread.IsBackground = true;
+		}
+
+		public virtual void start()
+		{
+			thread.Start();
+		}
+
+		public static void sleep(long millis)
+		{
+			global::System.Threading.Thread.Sleep(global::System.TimeSpan.FromMilliseconds(millis));
+		}
+	}
+
+	public static class Math
+	{
+		public static double abs(double a)
+		{
+			return global::System.Math.Abs(a);
+		}
+
+		public static double floor(double a)
+		{
+			return global::System.Math.Floor(a);
 		}
 	}
 }

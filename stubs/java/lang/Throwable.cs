@@ -128,6 +128,35 @@ namespace java.lang
 		}
 	}
 
+	public class ArrayIndexOutOfBoundsException : IndexOutOfBoundsException
+	{
+	}
+
+	public class NullPointerException : RuntimeException
+	{
+		public NullPointerException()
+		{
+		}
+
+		public NullPointerException(string message) : base(message)
+		{
+		}
+	}
+
+	public class SecurityException : RuntimeException
+	{
+		public SecurityException(string message) : base(message)
+		{
+		}
+	}
+
+	public class InterruptedException : Exception
+	{
+		public InterruptedException()
+		{
+		}
+	}
+
 	public class Error : Throwable
 	{
 		public Error()

@@ -1,17 +1,17 @@
-// Stand-in for the Java class library (java.util): Vector over a .NET list.
+// Stand-in for the Java class library (java.util): Vector over a .NET list, and Enumeration.
 using global::System.Collections.Generic;
 
 namespace java.util
 {
 	public class Vector : java.lang.Object
 	{
-		private readonly List<object> elements = new List<object>();
+		private readonly List<object> items = new List<object>();
 
 		public virtual void addElement(object obj)
 		{
 			lock (this)
 			{
-				elements.Add(obj);
+				items.Add(obj);
 			}
 		}
 
@@ -19,7 +19,7 @@ namespace java.util
 		{
 			lock (this)
 			{
-				return elements.Count;
+				return items.Count;
 			}
 		}
 
@@ -27,8 +27,62 @@ namespace java.util
 		{
 			lock (this)
 			{
-				return elements[index];
+				return items[index];
 			}
 		}
+
+		public virtual bool removeElement(object obj)
+		{
+			lock (this)
+			{
+				return items.Remove(obj);
+			}
+		}
+
+		public virtual void copyInto(object[] anArray)
+		{
+			lock (this)
+			{
+				items.CopyTo(anArray);
+			}
+		}
+
+		/// <summary>The elements as they are now; later changes to the vector do not disturb it.</summary>
+		public virtual Enumeration elements()
+		{
+			lock (this)
+			{
+				return new Snapshot(items.ToArray());
+			}
+		}
+
+		private sealed class Snapshot : java.lang.Object, Enumeration
+		{
+			private readonly object[] items;
+
+			private int next;
+
+			internal Snapshot(object[] items)
+			{
+				this.items = items;
+			}
+
+			public bool hasMoreElements()
+			{
+				return next < items.Length;
+			}
+
+			public object nextElement()
+			{
+				return items[next++];
+			}
+		}
+	}
+
+	public interface Enumeration
+	{
+		bool hasMoreElements();
+
+		object nextElement();
 	}
 }

@@ -1,7 +1,6 @@
 using global::System;
 using global::System.Runtime.CompilerServices;
 using global::IKVM.Attributes;
-using java = global::java;
 
 namespace javax.microedition.location
 {

@@ -74,8 +74,10 @@ namespace com.sun.kvem.location
 			100, 104, 103, 139, 107, 131, 150, 34, 129, 139,
 			229, 69, 99, 144
 		})]
-		public override Location getLocationImpl(int timeout)
+		protected internal override Location getLocationImpl(int timeout)
 		{
+			// A reset counts only for a request that is pending when it comes.
+			resetRequested = false;
 			// Only -1 (use the default) or a positive number of seconds is accepted.
 			if (timeout == 0 || timeout < -1)
 			{

@@ -15,7 +15,7 @@ namespace com.sun.kvem.location
         
         protected internal global::javax.microedition.location.Criteria criteria;
         
-        protected internal global::java.lang.Thread locationThread;
+        protected internal static global::java.lang.Thread locationThread;
         
         private int interval;
         
@@ -192,11 +192,12 @@ namespace com.sun.kvem.location
             {
                 throw new global::java.lang.IllegalArgumentException();
             }
-            // Interval 0 keeps the listener but leaves the timing fields and the initial flag
-            // unchanged, so run() does not schedule updates for it.
+            // Interval 0 keeps the listener without periodic updates: run() sends none while the
+            // interval is 0. The other timing fields and the initial flag stay unchanged.
             if (interval == 0)
             {
                 locationListener = listener;
+                this.interval = 0;
                 return;
             }
             // -1 selects all provider defaults and overrides any timeout or maxAge the caller
