@@ -215,6 +215,12 @@ namespace java.lang
 			return append(Double.toString(d));
 		}
 
+		public AbstractStringBuilder append(char[] str, int offset, int len)
+		{
+			text.Append(str, offset, len);
+			return this;
+		}
+
 		public AbstractStringBuilder append(char c)
 		{
 			text.Append(c);
