@@ -223,3 +223,75 @@ namespace java.io
 		}
 	}
 }
+
+namespace java.io
+{
+	/// <summary>A .NET stream read as a Java stream: the streams the platform's sockets give.</summary>
+	internal sealed class DotNetInputStream : InputStream
+	{
+		private readonly global::System.IO.Stream stream;
+
+		internal DotNetInputStream(global::System.IO.Stream stream)
+		{
+			this.stream = stream;
+		}
+
+		public override int read()
+		{
+			byte[] b = new byte[1];
+			return read(b, 0, 1) < 0 ? -1 : b[0];
+		}
+
+		public override int read(byte[] b, int off, int len)
+		{
+			try
+			{
+				int n = len == 0 ? 0 : stream.Read(b, off, len);
+				return n == 0 && len > 0 ? -1 : n;
+			}
+			catch (global::System.Exception e) when (e is global::System.IO.IOException || e is global::System.ObjectDisposedException)
+			{
+				throw new IOException(e.Message);
+			}
+		}
+
+		public override void close()
+		{
+			stream.Dispose();
+		}
+	}
+
+	/// <summary>A .NET stream written as a Java stream.</summary>
+	internal sealed class DotNetOutputStream : OutputStream
+	{
+		private readonly global::System.IO.Stream stream;
+
+		internal DotNetOutputStream(global::System.IO.Stream stream)
+		{
+			this.stream = stream;
+		}
+
+		public override void write(int b)
+		{
+			write(new byte[] { (byte)b }, 0, 1);
+		}
+
+		public override void write(byte[] b, int off, int len)
+		{
+			try
+			{
+				stream.Write(b, off, len);
+				stream.Flush();
+			}
+			catch (global::System.Exception e) when (e is global::System.IO.IOException || e is global::System.ObjectDisposedException)
+			{
+				throw new IOException(e.Message);
+			}
+		}
+
+		public override void close()
+		{
+			stream.Dispose();
+		}
+	}
+}
