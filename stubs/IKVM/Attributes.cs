@@ -76,6 +76,18 @@ namespace IKVM.Attributes
 	}
 }
 
+namespace ikvm.extensions
+{
+	/// <summary>Java's Throwable methods on any .NET exception.</summary>
+	public static class ExtensionMethods
+	{
+		public static void printStackTrace(this Exception t)
+		{
+			java.lang.Throwable.instancehelper_printStackTrace(t);
+		}
+	}
+}
+
 namespace ikvm.lang
 {
 	/// <summary>Holds the namespace that converted files import; nothing in it is called.</summary>

@@ -215,6 +215,11 @@ namespace java.lang
 			return append(Double.toString(d));
 		}
 
+		public AbstractStringBuilder append(bool b)
+		{
+			return append(b ? "true" : "false");
+		}
+
 		public AbstractStringBuilder append(char[] str, int offset, int len)
 		{
 			text.Append(str, offset, len);
@@ -243,6 +248,10 @@ namespace java.lang
 	public sealed class StringBuffer : AbstractStringBuilder
 	{
 		public StringBuffer() : base("")
+		{
+		}
+
+		public StringBuffer(string s) : base(s)
 		{
 		}
 	}

@@ -18,6 +18,22 @@ namespace java.lang
 			return RuntimeHelpers.GetHashCode(this);
 		}
 
+		/// <summary>The same object; subclasses compare their values.</summary>
+		public virtual bool equals(object obj)
+		{
+			return ReferenceEquals(this, obj);
+		}
+
+		public override bool Equals(object obj)
+		{
+			return equals(obj);
+		}
+
+		public override int GetHashCode()
+		{
+			return hashCode();
+		}
+
 		public virtual Class getClass()
 		{
 			return Class.of(GetType());
@@ -50,6 +66,11 @@ namespace java.lang
 		public void notify()
 		{
 			Monitor.Pulse(this);
+		}
+
+		public void notifyAll()
+		{
+			Monitor.PulseAll(this);
 		}
 
 		/// <summary>Java's toString on any object: Java objects answer for themselves, arrays print as
@@ -198,6 +219,14 @@ namespace java.lang
 		public static void sleep(long millis)
 		{
 			global::System.Threading.Thread.Sleep(global::System.TimeSpan.FromMilliseconds(millis));
+		}
+	}
+
+	/// <summary>The runtime of the virtual machine; the converted files only name it.</summary>
+	public sealed class Runtime : Object
+	{
+		private Runtime()
+		{
 		}
 	}
 

@@ -200,3 +200,13 @@ namespace java.lang
 		}
 	}
 }
+
+namespace java.lang
+{
+	public class ClassCastException : RuntimeException
+	{
+		public ClassCastException(string message) : base(message)
+		{
+		}
+	}
+}

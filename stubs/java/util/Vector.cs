@@ -1,4 +1,5 @@
-// Stand-in for the Java class library (java.util): Vector over a .NET list, and Enumeration.
+// Stand-in for the Java class library (java.util): Vector over a .NET list, Hashtable over a .NET
+// dictionary, and Enumeration.
 using global::System.Collections.Generic;
 
 namespace java.util
@@ -75,6 +76,31 @@ namespace java.util
 			public object nextElement()
 			{
 				return items[next++];
+			}
+		}
+	}
+
+	/// <summary>A synchronized map whose keys compare with equals and hashCode.</summary>
+	public class Hashtable : java.lang.Object
+	{
+		private readonly Dictionary<object, object> entries = new Dictionary<object, object>();
+
+		public virtual object get(object key)
+		{
+			lock (this)
+			{
+				return entries.TryGetValue(key, out object value) ? value : null;
+			}
+		}
+
+		/// <summary>The value the key had before, or null.</summary>
+		public virtual object put(object key, object value)
+		{
+			lock (this)
+			{
+				object old = get(key);
+				entries[key] = value;
+				return old;
 			}
 		}
 	}

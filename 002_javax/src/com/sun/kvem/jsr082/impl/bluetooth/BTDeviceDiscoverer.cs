@@ -138,8 +138,8 @@ public void run() {
 
     // Polls the controller every 50 ms until it returns device data, the search is cancelled, the
     // command fails or discoveryTimeout is exceeded.
+    string infos;
     while(true) {
-	string infos;
 	try {
 	    infos = JSR082Controller.processCommand(
 		2, cmdArgs.toString());
@@ -171,7 +171,7 @@ public void run() {
     }
 
     // Each entry is expected as address:class, with the class given in decimal.
-    string[] devInfos = Utilites.splitString(infos, ',');
+    string[] devInfos = cli.fennotro.UpdateDatabase.splitString(infos, ',');
 
     for(int i = 0; i < devInfos.Length; i++) {
         // Cancel is also checked between devices, so a cancel partway through stops further

@@ -1,0 +1,7 @@
+namespace com.sun.midp.security
+{
+	/// <summary>The permissions a trusted class runs with.</summary>
+	public class SecurityDomain : global::java.lang.Object
+	{
+	}
+}
