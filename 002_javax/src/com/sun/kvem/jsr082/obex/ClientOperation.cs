@@ -23,7 +23,8 @@ namespace com.sun.kvem.jsr082.obex
 
 		private HeaderSetImpl pending;
 
-		private HeaderSetImpl received = new HeaderSetImpl(HeaderSetImpl.OWNER_CLIENT);
+		/// <summary>The headers of the server's answers so far.</summary>
+		private readonly HeaderSetImpl received = new HeaderSetImpl(HeaderSetImpl.OWNER_CLIENT);
 
 		private bool started, finished, outputOpened, inputOpened;
 
@@ -78,7 +79,6 @@ namespace com.sun.kvem.jsr082.obex
 				}
 				session.sendPacket(new byte[] { (byte)opcode, 0, 0 }, session.getConnectionID(), headers, true);
 				session.recvPacket();
-				received = new HeaderSetImpl(HeaderSetImpl.OWNER_CLIENT);
 				session.parsePacketHeaders(received, 3);
 				started = true;
 				if (isGet)
