@@ -24,6 +24,7 @@ namespace Tests
 		static BluetoothTests()
 		{
 			local.inquiryTimeout = 800;
+			local.pin = "1234";
 			com.sun.kvem.jsr082.impl.JSR082Controller.attach(air.attach(local));
 		}
 
