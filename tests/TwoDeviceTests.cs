@@ -75,6 +75,9 @@ namespace Tests
 	{
 		private const string SERVICE = "1020304050607080900A0B0C0D0E0F10";
 
+		/// <summary>How long a device's side may take.</summary>
+		private static readonly TimeSpan cap = TimeSpan.FromSeconds(10);
+
 		/// <summary>A device with its own copy of the library and of the tests, attached to the air.</summary>
 		private sealed class Device : AssemblyLoadContext
 		{
@@ -172,7 +175,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void SerialPortConnectionsCarryBytesBothWaysAndAreMonitored()
+		public async Task SerialPortConnectionsCarryBytesBothWaysAndAreMonitored()
 		{
 			var b = device("0000000000B3", "1234", "//localhost:" + SERVICE);
 			var monitor = new com.sun.kvem.netmon.NetworkMonitor();
@@ -191,7 +194,7 @@ namespace Tests
 				input.close();
 				output.close();
 
-				Assert.Equal("0000000000A1 auth=False enc=False end=-1 enc=False", served.Result);
+				Assert.Equal("0000000000A1 auth=False enc=False end=-1 enc=False", await served.WaitAsync(cap));
 				Assert.Equal(2, monitor.streams.Count);
 				Assert.All(monitor.streams, s => Assert.Equal(("btspp://0000000000B3:1", 1, "\0\u0005hello"), (s.url, s.closes, System.Text.Encoding.ASCII.GetString(s.bytes.ToArray()))));
 				Assert.Equal(new[] { com.sun.kvem.netmon.StreamAgent.OUT, com.sun.kvem.netmon.StreamAgent.IN }, monitor.streams.ConvertAll(s => s.direction));
@@ -204,7 +207,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void AuthenticationAndEncryptionNeedEqualPins()
+		public async Task AuthenticationAndEncryptionNeedEqualPins()
 		{
 			var b = device("0000000000B4", "1234", "//localhost:" + SERVICE);
 			Task<string> served = b.later("acceptEcho");
@@ -212,7 +215,7 @@ namespace Tests
 			RemoteDevice remote = RemoteDeviceImpl.getRemoteDevice(conn);
 			Assert.True(remote.isAuthenticated() && remote.isEncrypted());
 			Assert.Equal("hello", echo(conn, "hello"));
-			Assert.Equal("0000000000A1 auth=True enc=True end=-1 enc=False", served.Result);
+			Assert.Equal("0000000000A1 auth=True enc=True end=-1 enc=False", await served.WaitAsync(cap));
 			Assert.False(remote.isEncrypted());
 
 			served = b.later("acceptEcho");
@@ -222,44 +225,44 @@ namespace Tests
 			Assert.False(remote.isEncrypted());
 			Assert.Equal("connection to other device", Assert.Throws<java.lang.IllegalArgumentException>(() => agent.getRemoteDevice("0000000000B1").encrypt(conn, true)).getMessage());
 			echo(conn, "bye");
-			served.Wait();
+			await served.WaitAsync(cap);
 
 			var other = device("0000000000B5", "0000", "//localhost:" + SERVICE);
 			served = other.later("acceptEcho");
 			var refused = Assert.Throws<BluetoothConnectionException>(() => connect("//0000000000B5:1;authenticate=true"));
 			Assert.Equal((2, "not authenticated"), (refused.getStatus(), refused.getMessage()));
-			Assert.Equal("BluetoothConnectionException 2 not authenticated", served.Result);
+			Assert.Equal("BluetoothConnectionException 2 not authenticated", await served.WaitAsync(cap));
 		}
 
 		[Fact]
-		public void AuthorizationIsTheUsersAnswerUnlessTheDeviceIsTrusted()
+		public async Task AuthorizationIsTheUsersAnswerUnlessTheDeviceIsTrusted()
 		{
 			var b = device("0000000000B6", "1234", "//localhost:" + SERVICE + ";authorize=true");
 			Task<string> served = b.later("acceptEcho");
 			Assert.Equal("not authorized", Assert.Throws<BluetoothConnectionException>(() => connect("//0000000000B6:1")).getMessage());
-			Assert.Equal("BluetoothConnectionException 2 not authorized", served.Result);
+			Assert.Equal("BluetoothConnectionException 2 not authorized", await served.WaitAsync(cap));
 
 			b.entry.trusted["0000000000A1"] = true;
 			served = b.later("acceptEcho");
 			Assert.Equal("hi", echo(connect("//0000000000B6:1"), "hi"));
-			Assert.StartsWith("0000000000A1 auth=True", served.Result);
+			Assert.StartsWith("0000000000A1 auth=True", await served.WaitAsync(cap));
 		}
 
 		[Fact]
-		public void AMasterSwitchIsRefusedToTheSecondDeviceThatAsks()
+		public async Task AMasterSwitchIsRefusedToTheSecondDeviceThatAsks()
 		{
 			var b = device("0000000000B7", "1234", "//localhost:" + SERVICE);
 			var notifier = (com.sun.midp.io.j2me.btspp.BTSPPNotifier)new com.sun.midp.io.j2me.btspp.Protocol().openPrim("//localhost:" + SERVICE, 3, false);
 			var ours = new com.sun.midp.io.j2me.btspp.BTSPPConnection[1];
 			var accepted = Task.Run(() => ours[0] = (com.sun.midp.io.j2me.btspp.BTSPPConnection)notifier.acceptAndOpen());
 			Assert.Equal("ok", b.call("connect", "//0000000000A1:1;master=true"));
-			accepted.Wait();
+			await accepted.WaitAsync(cap);
 			ours[0].close();
 			notifier.close();
 
 			Task<string> served = b.later("acceptEcho");
 			Assert.Equal("unable to switch master", Assert.Throws<BluetoothConnectionException>(() => connect("//0000000000B7:1;master=true")).getMessage());
-			Assert.Equal("BluetoothConnectionException 2 unable to switch master", served.Result);
+			Assert.Equal("BluetoothConnectionException 2 unable to switch master", await served.WaitAsync(cap));
 		}
 	}
 }
