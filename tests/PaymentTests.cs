@@ -20,7 +20,6 @@ namespace Tests
 			Assert.Equal("1.0", properties.getProperty("Pay-Version"));
 			Assert.Equal("PPSMS,X", properties.getProperty("Pay-Adapters"));
 			Assert.Equal("Über", properties.getProperty("Pay-Name"));
-			Assert.Equal(3, properties.size());
 			Assert.Throws<java.io.IOException>(() => utils.loadProperties(new java.io.ByteArrayInputStream(System.Text.Encoding.UTF8.GetBytes("Pay-Version 1.0")), "UTF-8"));
 
 			Assert.Equal(951827696000L, utils.parseISODate("20000229T123456Z"));

@@ -24,10 +24,5 @@ namespace com.sun.midp.io
 		{
 			return entries.Find(e => e[0] == key)?[1];
 		}
-
-		public virtual int size()
-		{
-			return entries.Count;
-		}
 	}
 }

@@ -103,6 +103,18 @@ namespace com.sun.kvem.jsr082.bluetooth
 			}
 		}
 
+		/// <summary>Sends an SDP protocol data unit: its identifier, the transaction ID, the length of
+		/// the parameters, the parameters.</summary>
+		internal static void writePdu(global::com.sun.kvem.jsr082.impl.io.JSR082Connection conn, int pdu, int tranID, byte[] parameters)
+		{
+			var unit = new global::java.io.ByteArrayOutputStream();
+			unit.write(pdu);
+			writeNumber(unit, tranID, 2);
+			writeNumber(unit, parameters.Length, 2);
+			unit.write(parameters);
+			conn.write(unit.toByteArray());
+		}
+
 		/// <summary>Whether the element is the UUID or holds it at any depth.</summary>
 		internal static bool contains(DataElement element, UUID uuid)
 		{

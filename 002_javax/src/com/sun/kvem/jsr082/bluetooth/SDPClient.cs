@@ -102,14 +102,7 @@ namespace com.sun.kvem.jsr082.bluetooth
 
 		private byte[] exchange(int pdu, int tranID, byte[] parameters, out int replyPdu)
 		{
-			var request = new global::java.io.ByteArrayOutputStream();
-			request.write(pdu);
-			request.write(tranID >> 8);
-			request.write(tranID);
-			request.write(parameters.Length >> 8);
-			request.write(parameters.Length);
-			request.write(parameters);
-			conn.write(request.toByteArray());
+			DataElementCodec.writePdu(conn, pdu, tranID, parameters);
 			byte[] header = new byte[5];
 			conn.read(header);
 			int pos = 0;

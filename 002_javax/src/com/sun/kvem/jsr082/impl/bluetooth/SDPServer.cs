@@ -81,14 +81,7 @@ namespace com.sun.kvem.jsr082.impl.bluetooth
 				answerPdu = ERROR_RESPONSE;
 				answer = new byte[] { INVALID_SYNTAX >> 8, INVALID_SYNTAX & 0xFF };
 			}
-			var reply = new global::java.io.ByteArrayOutputStream();
-			reply.write(answerPdu);
-			reply.write(tranID >> 8);
-			reply.write(tranID);
-			reply.write(answer.Length >> 8);
-			reply.write(answer.Length);
-			reply.write(answer);
-			conn.write(reply.toByteArray());
+			DataElementCodec.writePdu(conn, answerPdu, tranID, answer);
 		}
 
 		/// <summary>The attribute lists (none, or the first matching record's) with their byte count

@@ -28,13 +28,18 @@ namespace com.sun.midp.io.j2me.irdaobex
 
 		public virtual global::com.sun.kvem.jsr082.obex.ObexTransport acceptAndOpen()
 		{
+			global::System.Net.Sockets.TcpListener offered = listener;
 			try
 			{
+				if (offered == null)
+				{
+					throw new global::System.InvalidOperationException();
+				}
 				IRDAOBEXConnection connection = createConnection(url);
-				connection.attach(listener.AcceptTcpClient().GetStream());
+				connection.attach(offered.AcceptTcpClient().GetStream());
 				return connection;
 			}
-			catch (global::System.Exception e) when (e is global::System.Net.Sockets.SocketException || e is global::System.InvalidOperationException || e is global::System.NullReferenceException)
+			catch (global::System.Exception e) when (e is global::System.Net.Sockets.SocketException || e is global::System.InvalidOperationException)
 			{
 				throw new global::java.io.IOException("notifier closed");
 			}
