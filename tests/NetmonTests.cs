@@ -55,7 +55,9 @@ namespace Tests
 				var http = new com.sun.midp.io.kvem.http.Protocol();
 				http.openPrim(url, 3, false);
 				var connection = Assert.IsType<StreamConnectionStealer>(http.connect());
-				connection.openOutputStream().write(Encoding.ASCII.GetBytes("GET /x HTTP/1.0\r\n\r\n"));
+				var request = connection.openOutputStream();
+				request.write(Encoding.ASCII.GetBytes("GET /x HTTP/1.0\r\n\r\n"));
+				request.close();
 				Assert.Equal("HTTP/1.0 200 OK\r\n\r\nhi", readAll(connection.openInputStream()));
 				connection.close();
 				Assert.Equal("GET /x HTTP/1.0\r\n\r\n", await server);

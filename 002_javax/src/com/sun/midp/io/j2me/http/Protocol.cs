@@ -58,12 +58,12 @@ namespace com.sun.midp.io.j2me.http
 
 			public global::java.io.InputStream openInputStream()
 			{
-				return new global::java.io.DotNetInputStream(client.GetStream());
+				return new global::java.io.DotNetInputStream(new global::System.Net.Sockets.NetworkStream(client.Client));
 			}
 
 			public global::java.io.OutputStream openOutputStream()
 			{
-				return new global::java.io.DotNetOutputStream(client.GetStream());
+				return new global::java.io.DotNetOutputStream(new global::System.Net.Sockets.NetworkStream(client.Client));
 			}
 
 			public global::java.io.DataInputStream openDataInputStream()
