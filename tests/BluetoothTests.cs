@@ -43,9 +43,16 @@ namespace Tests
 		{
 			internal readonly BlockingCollection<object> events = new BlockingCollection<object>();
 
+			/// <summary>What the listener does when its inquiry ends, before that is seen.</summary>
+			internal System.Action then = () => { };
+
 			public void deviceDiscovered(RemoteDevice btDevice, DeviceClass cod) => events.Add((btDevice, cod));
 
-			public void inquiryCompleted(int discType) => events.Add(discType);
+			public void inquiryCompleted(int discType)
+			{
+				then();
+				events.Add(discType);
+			}
 
 			internal object next()
 			{
@@ -57,7 +64,8 @@ namespace Tests
 		[Fact]
 		public void AnInquiryReportsTheDiscoverableDevicesThenCompletes()
 		{
-			var general = new Inquiry();
+			var limitedOnly = new Inquiry();
+			var general = new Inquiry { then = () => agent.startInquiry(DiscoveryAgentImpl.LIAC, limitedOnly) };
 			Assert.True(agent.startInquiry(DiscoveryAgentImpl.GIAC, general));
 			var (first, cod) = ((RemoteDevice, DeviceClass))general.next();
 			Assert.Same(agent.getRemoteDevice("0000000000b1"), first);
@@ -65,24 +73,22 @@ namespace Tests
 			Assert.Equal("0000000000D1", (((RemoteDevice, DeviceClass))general.next()).Item1.getBluetoothAddress());
 			Assert.Equal(DiscoveryListener.INQUIRY_COMPLETED, general.next());
 
-			var limitedOnly = new Inquiry();
-			agent.startInquiry(DiscoveryAgentImpl.LIAC, limitedOnly);
 			Assert.Equal("0000000000D1", (((RemoteDevice, DeviceClass))limitedOnly.next()).Item1.getBluetoothAddress());
 			Assert.Equal(DiscoveryListener.INQUIRY_COMPLETED, limitedOnly.next());
 
 			peer.discoverable = limited.discoverable = 0;
-			var nobody = new Inquiry();
+			var cancelled = new Inquiry();
+			var nobody = new Inquiry { then = () => agent.startInquiry(DiscoveryAgentImpl.GIAC, cancelled) };
 			long start = System.Environment.TickCount64;
 			agent.startInquiry(DiscoveryAgentImpl.GIAC, nobody);
 			Assert.Equal(DiscoveryListener.INQUIRY_COMPLETED, nobody.next());
 			Assert.True(System.Environment.TickCount64 - start >= 800);
 
-			var cancelled = new Inquiry();
-			agent.startInquiry(DiscoveryAgentImpl.GIAC, cancelled);
 			Assert.Throws<BluetoothStateException>(() => agent.startInquiry(DiscoveryAgentImpl.GIAC, new Inquiry()));
 			Assert.False(agent.cancelInquiry(new Inquiry()));
 			Assert.True(agent.cancelInquiry(cancelled));
 			Assert.Equal(DiscoveryListener.INQUIRY_TERMINATED, cancelled.next());
+			Assert.False(agent.cancelInquiry(cancelled));
 			Assert.Throws<java.lang.IllegalArgumentException>(() => agent.startInquiry(0x123, cancelled));
 		}
 

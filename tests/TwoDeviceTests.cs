@@ -170,6 +170,7 @@ namespace Tests
 			b.entry.discoverable = EmulatedAir.GIAC;
 
 			Assert.Equal("btspp://0000000000B2:1;authenticate=true;encrypt=true;master=false", agent.selectService(new UUID(SERVICE, false), ServiceRecord.AUTHENTICATE_ENCRYPT, false));
+			Assert.Equal("btspp://0000000000B2:1;authenticate=true;encrypt=false;master=true", agent.selectService(new UUID(SERVICE, false), ServiceRecord.AUTHENTICATE_NOENCRYPT, true));
 			Assert.Null(agent.selectService(new UUID(0x1234), 0, false));
 			Assert.Throws<java.lang.IllegalArgumentException>(() => agent.selectService(new UUID(SERVICE, false), 3, false));
 		}
@@ -252,6 +253,10 @@ namespace Tests
 		public async Task AMasterSwitchIsRefusedToTheSecondDeviceThatAsks()
 		{
 			var b = device("0000000000B7", "1234", "//localhost:" + SERVICE);
+			// Channels 1 and 2, then 1 is given back and taken again by the notifier the peer uses.
+			var first = (javax.microedition.io.Connection)new com.sun.midp.io.j2me.btspp.Protocol().openPrim("//localhost:" + SERVICE, 3, false);
+			var second = (javax.microedition.io.Connection)new com.sun.midp.io.j2me.btspp.Protocol().openPrim("//localhost:" + SERVICE, 3, false);
+			first.close();
 			var notifier = (com.sun.midp.io.j2me.btspp.BTSPPNotifier)new com.sun.midp.io.j2me.btspp.Protocol().openPrim("//localhost:" + SERVICE, 3, false);
 			var ours = new com.sun.midp.io.j2me.btspp.BTSPPConnection[1];
 			var accepted = Task.Run(() => ours[0] = (com.sun.midp.io.j2me.btspp.BTSPPConnection)notifier.acceptAndOpen());
@@ -259,6 +264,7 @@ namespace Tests
 			await accepted.WaitAsync(cap);
 			ours[0].close();
 			notifier.close();
+			second.close();
 
 			Task<string> served = b.later("acceptEcho");
 			Assert.Equal("unable to switch master", Assert.Throws<BluetoothConnectionException>(() => connect("//0000000000B7:1;master=true")).getMessage());

@@ -5,9 +5,9 @@ namespace com.sun.kvem.jsr082.bluetooth
 	using BTDeviceDiscoverer = global::com.sun.kvem.jsr082.impl.bluetooth.BTDeviceDiscoverer;
 
 	/// <summary>
-	/// Finds remote devices and their services: an inquiry runs on a device discoverer, one at a
-	/// time; service selection runs an inquiry, then asks each device found for the service. Each
-	/// remote address has one device object.
+	/// Finds remote devices and their services: an inquiry runs on the one device discoverer, whose
+	/// state tells whether one runs; service selection runs an inquiry, then asks each device found
+	/// for the service. Each remote address has one device object.
 	/// </summary>
 	public class DiscoveryAgentImpl : global::java.lang.Object
 	{
@@ -16,7 +16,7 @@ namespace com.sun.kvem.jsr082.bluetooth
 
 		private readonly global::java.util.Hashtable devices = new global::java.util.Hashtable();
 
-		private BTDeviceDiscoverer discoverer;
+		private readonly BTDeviceDiscoverer discoverer = new BTDeviceDiscoverer();
 
 		private DiscoveryListener inquiryListener;
 
@@ -53,18 +53,21 @@ namespace com.sun.kvem.jsr082.bluetooth
 			{
 				throw new global::java.lang.NullPointerException("null listener");
 			}
-			BTDeviceDiscoverer started;
-			lock (this)
+			// The discoverer's lock, which it holds while it calls a listener: that listener may start
+			// the next inquiry.
+			lock (discoverer)
 			{
-				if (discoverer != null)
+				try
+				{
+					discoverer.initialize(BluetoothController.getInstance().getInquiryTimeout());
+					discoverer.startDiscover(this, listener, accessCode);
+				}
+				catch (global::java.lang.RuntimeException)
 				{
 					throw new BluetoothStateException("another inquiry is running");
 				}
-				discoverer = started = new BTDeviceDiscoverer();
 				inquiryListener = listener;
 			}
-			started.initialize(BluetoothController.getInstance().getInquiryTimeout());
-			started.startDiscover(this, listener, accessCode);
 			return true;
 		}
 
@@ -72,34 +75,28 @@ namespace com.sun.kvem.jsr082.bluetooth
 		/// listener has none running.</summary>
 		public virtual bool cancelInquiry(DiscoveryListener listener)
 		{
-			BTDeviceDiscoverer running;
-			lock (this)
+			lock (discoverer)
 			{
-				if (discoverer == null || inquiryListener != listener)
+				if (inquiryListener != listener)
 				{
 					return false;
 				}
-				running = discoverer;
-			}
-			try
-			{
-				running.cancelDiscover();
-				return true;
-			}
-			catch (global::java.lang.RuntimeException)
-			{
-				return false;
+				try
+				{
+					discoverer.cancelDiscover();
+					return true;
+				}
+				catch (global::java.lang.RuntimeException)
+				{
+					return false;
+				}
 			}
 		}
 
-		/// <summary>Called by the discoverer when its inquiry has ended.</summary>
+		/// <summary>Called by the discoverer when its inquiry has ended, after its listener, which may
+		/// have started the next one; the discoverer's state already tells.</summary>
 		internal virtual void inquiryCompleted()
 		{
-			lock (this)
-			{
-				discoverer = null;
-				inquiryListener = null;
-			}
 		}
 
 		/// <summary>

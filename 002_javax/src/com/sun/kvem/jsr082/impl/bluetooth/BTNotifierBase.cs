@@ -54,7 +54,8 @@ namespace com.sun.kvem.jsr082.impl.bluetooth
 			return connection;
 		}
 
-		/// <summary>Stops listening and takes the service out of the directory and the database.</summary>
+		/// <summary>Stops listening, takes the service out of the directory and the database, and
+		/// gives its channel back.</summary>
 		public virtual void close()
 		{
 			if (isClosed)
@@ -64,6 +65,7 @@ namespace com.sun.kvem.jsr082.impl.bluetooth
 			isClosed = true;
 			notifier.close();
 			control.unregisterPort("spp:" + channel);
+			control.freeChannel(channel);
 			SDDBStorageImpl.database.removeRecord(handle);
 		}
 	}

@@ -21,7 +21,8 @@ namespace com.sun.kvem.jsr082.impl.bluetooth
 
 		private readonly global::com.sun.kvem.jsr082.bluetooth.DiscoveryAgentImpl agent = new global::com.sun.kvem.jsr082.bluetooth.DiscoveryAgentImpl();
 
-		private int lastChannel;
+		/// <summary>Which of the server channels 1 to 30 are given out.</summary>
+		private readonly bool[] channels = new bool[31];
 
 		private BluetoothController()
 		{
@@ -118,16 +119,27 @@ namespace com.sun.kvem.jsr082.impl.bluetooth
 			return getPort(address, "spp:" + channel);
 		}
 
-		/// <summary>A server channel of this device, 1 to 30, not given out before.</summary>
+		/// <summary>The lowest server channel of this device, 1 to 30, that is not given out.</summary>
 		internal int allocateChannel()
 		{
-			lock (this)
+			lock (channels)
 			{
-				if (lastChannel == 30)
+				int channel = global::System.Array.IndexOf(channels, false, 1);
+				if (channel < 0)
 				{
 					throw new global::javax.bluetooth.BluetoothStateException("no free channel");
 				}
-				return ++lastChannel;
+				channels[channel] = true;
+				return channel;
+			}
+		}
+
+		/// <summary>Gives a server channel back.</summary>
+		internal void freeChannel(int channel)
+		{
+			lock (channels)
+			{
+				channels[channel] = false;
 			}
 		}
 
