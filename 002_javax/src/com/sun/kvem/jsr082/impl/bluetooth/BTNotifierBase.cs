@@ -3,9 +3,10 @@ namespace com.sun.kvem.jsr082.impl.bluetooth
 	using JSR082Notifier = global::com.sun.kvem.jsr082.impl.io.JSR082Notifier;
 
 	/// <summary>
-	/// A service of this device waiting for clients: it listens on a new server channel, which the
-	/// host's directory gets, keeps the service record in the service database while open, and runs
-	/// the server side of each connection's set-up with the URL's security.
+	/// A service of this device waiting for clients: it listens on the lowest free server channel,
+	/// which the host's directory gets and which it gives back on close, keeps the service record in
+	/// the service database while open, and runs the server side of each connection's set-up with
+	/// the URL's security.
 	/// </summary>
 	public abstract class BTNotifierBase : BTHandlerBase, global::javax.microedition.io.Connection
 	{
