@@ -29,11 +29,11 @@ namespace Tests
 		{
 			string log = IO.Path.Combine(dir, "log.txt");
 			new ConvertDataBase().covert(db,
-				file("ctm.txt", "101;Ali;0912;1500.5", "۱۰۲;Reza;0935;null", "abc;Bad;0;0"),
-				file("sanad.txt", "1399/01/01;101;5001;200;0;first;1", "1399/01/02;999;5002;1;0;lost;2"),
-				file("cnf.txt", "اطلس;addr;1234;1;2;3;4;5;6"),
+				file("ctm.txt", "101;Ali;0912;1500.5", "۱۰۲;Reza;0935;null", "abc;Bad;0;0", "103;Short", "null;Nobody;0;0"),
+				file("sanad.txt", "1399/01/03;x;5003;1;0;bad;3", "1399/01/01;101;5001;200;0;first;1", "1399/01/02;999;5002;1;0;lost;2", "1399/01/04;NULL;5004;1;0;none;4"),
+				file("cnf.txt", "short;row", "اطلس;addr;1234;1;2;3;4;5;6"),
 				";", ";", ";",
-				file("kala.txt", "Pen;7;12.5;F1;d;1.5E7;3000"), ";", log);
+				file("kala.txt", "Short;8", "Pen;7;12.5;F1;d;1.5E7;3000"), ";", log);
 			return IO.File.ReadAllText(log);
 		}
 
@@ -58,10 +58,16 @@ namespace Tests
 			Assert.Null(settings.___tel);
 			Assert.Equal(6L, settings.___bes);
 			Assert.Equal("Pen", ((Anbar)root.kalaCode.get(new Key(7))).name);
-			Assert.Equal(2, root.ctmCode.toPersistentArray().Length);
+			Assert.Equal(3, root.ctmCode.toPersistentArray().Length);
+			Assert.Equal("none", ((Asnad)((Customer)root.ctmCode.get(new Key(0L))).asnad.get(0)).sharh);
 
 			Assert.Contains("abc;Bad;0;0\r\nFor input string: \"abc\"", log);
 			Assert.Contains("1399/01/02;999;5002;1;0;lost;2\r\nFailed to find team 999", log);
+			Assert.Contains("1399/01/03;x;5003;1;0;bad;3\r\nFor input string: \"x\"", log);
+			foreach (string shortRow in new[] { "103;Short", "short;row", "Short;8" })
+			{
+				Assert.Contains("######################\r\n" + shortRow + "\r\n", log);
+			}
 			Assert.DoesNotContain("Exception ***", log);
 		}
 
@@ -80,26 +86,31 @@ namespace Tests
 		public void StockImportKeepsTheFirstOfADuplicateInUniqueIndexes()
 		{
 			string db = IO.Path.Combine(dir, "kala.dbs"), log = IO.Path.Combine(dir, "kala.log");
-			new ConvertDataBaseKala().covert(db, file("kala.txt", "Pen|7|12.5|F1|d|0|0", "Ink|7|3|F1|d|0|0", "Cap|x|1|F2|d|0|0"), "\\|", log);
+			new ConvertDataBaseKala().covert(db, file("kala.txt", "Pen|7|12.5|F1|d|0|0", "Ink|7|12.5|F1|d|0|0", "Cap|x|1|F2|d|0|0"), "\\|", log);
 
 			Root root = reopen(db);
 			Assert.Equal("Pen", ((Anbar)root.kalaCode.get(new Key(7))).name);
 			Assert.Equal("Ink", ((Anbar)root.kalaName.get(new Key("Ink"))).name);
 			Assert.Equal(2, root.kalaFanni.toPersistentArray().Length);
+			Assert.Equal(2, root.kalaMojodi.toPersistentArray().Length);
 			Assert.Null(root.ctmCode.get(new Key(7L)));
 			Assert.Contains("Cap|x|1|F2|d|0|0\r\nFor input string: \"x\"", IO.File.ReadAllText(log));
 		}
 
 		[Fact]
-		public void AShortRowEndsItsSection()
+		public void AShortRowIsLoggedAndAStockImportThatStoppedRunsAgain()
 		{
 			string db = IO.Path.Combine(dir, "kala.dbs"), log = IO.Path.Combine(dir, "kala.log");
-			new ConvertDataBaseKala().covert(db, file("kala.txt", "Pen;7;1;F;d;0;0", "Short;8", "Ink;9;2;F;d;0;0"), ";", log);
+			new ConvertDataBaseKala().covert(db, IO.Path.Combine(dir, "missing.txt"), ";", log);
+			Assert.StartsWith("******************** Exception ***********************\r\n", IO.File.ReadAllText(log));
 
+			new ConvertDataBaseKala().covert(db, file("kala.txt", "Pen;7;1;F;d;0;0", "Short;8", "", "Ink;9;2;F;d;0;0"), ";", log);
 			Root root = reopen(db);
 			Assert.NotNull(root.kalaCode.get(new Key(7)));
-			Assert.Null(root.kalaCode.get(new Key(9)));
-			Assert.StartsWith("******************** Exception ***********************\r\n", IO.File.ReadAllText(log));
+			Assert.NotNull(root.kalaCode.get(new Key(9)));
+			string text = IO.File.ReadAllText(log);
+			Assert.Contains("######################\r\nShort;8\r\n", text);
+			Assert.DoesNotContain("Exception ***", text);
 		}
 
 		[Fact]

@@ -69,20 +69,19 @@ namespace cli.fennotro
 								// to decide between keeping both rows and rejecting one.
 								root.ctmOnvan.put(value3.onvan, value3);
 							}
-							catch (java.lang.NumberFormatException ex)
+							catch (global::System.Exception ex) when (ex is java.lang.NumberFormatException || ex is global::System.IndexOutOfRangeException)
 							{
 								java.lang.System.@out.println(array[0]);
-								ex.printStackTrace();
-								// Only NumberFormatException is caught per row. A line with too
-								// few fields throws an index exception, which ends the whole
-								// section and reaches the outer handler.
+								java.lang.Throwable.instancehelper_printStackTrace(ex);
+								// A row with a field that is not a number, or with too few
+								// fields, is logged and the next row is read.
 								writer.write(new java.lang.StringBuilder()
 									.append("###################### cant convert ######################\r\n")
 									.append(text)
 									.append("\r\n")
-									.append(ex.getMessage())
+									.append(java.lang.Throwable.instancehelper_getMessage(ex))
 									.append("\r\n")
-									.append((object)ex.getStackTrace())
+									.append((object)java.lang.Throwable.instancehelper_getStackTrace(ex))
 									.toString());
 							}
 							num++;
@@ -123,10 +122,26 @@ namespace cli.fennotro
 						while ((text = bufferedReader.readLine()) != null)
 						{
 							string[] array = java.lang.String.instancehelper_split(text, strDelimiterAsnad);
-							// Field 1 is parsed here without the "null" check used further down. A
-							// non-numeric code throws outside the per-row catch, so the rest of
-							// the voucher file is abandoned and only the outer handler logs it.
-							int num2 = java.lang.Integer.parseInt(array[1]);
+							// Field 1 is parsed with the same "null" check as further down. A row
+							// whose code is not a number is logged and skipped.
+							int num2;
+							try
+							{
+								num2 = java.lang.String.instancehelper_toLowerCase(array[1]).Contains("null") ? 0 : java.lang.Integer.parseInt(array[1]);
+							}
+							catch (global::System.Exception ex) when (ex is java.lang.NumberFormatException || ex is global::System.IndexOutOfRangeException)
+							{
+								java.lang.Throwable.instancehelper_printStackTrace(ex);
+								writer.write(new java.lang.StringBuilder()
+									.append("###################### cant convert ######################\r\n")
+									.append(text)
+									.append("\r\n")
+									.append(java.lang.Throwable.instancehelper_getMessage(ex))
+									.append("\r\n")
+									.append((object)java.lang.Throwable.instancehelper_getStackTrace(ex))
+									.toString());
+								continue;
+							}
 							// Vouchers are linked by looking up field 1 in the customer code
 							// index. The customer file must therefore be loaded and committed
 							// first, and a voucher whose customer is missing goes to the log
@@ -164,22 +179,22 @@ namespace cli.fennotro
 									// customer or by code, number or date.
 									customer.asnad.add(asnad);
 								}
-								catch (java.lang.NumberFormatException ex)
+								catch (global::System.Exception ex) when (ex is java.lang.NumberFormatException || ex is global::System.IndexOutOfRangeException)
 								{
-									ex.printStackTrace();
+									java.lang.Throwable.instancehelper_printStackTrace(ex);
 									writer.write(new java.lang.StringBuilder()
 										.append("###################### cant convert ######################\r\n")
 										.append(text)
 										.append("\r\n")
-										.append(ex.getMessage())
+										.append(java.lang.Throwable.instancehelper_getMessage(ex))
 										.append("\r\n")
-										.append((object)ex.getStackTrace())
+										.append((object)java.lang.Throwable.instancehelper_getStackTrace(ex))
 										.toString());
 								}
 								// Only rows that reach the try block are counted, so skipped rows
 								// do not move the commit counter. While the count rests on a
-								// multiple of 500, including zero, every skipped row triggers
-								// another commit.
+								// multiple of 500, including zero, every row whose customer is
+								// missing triggers another commit.
 								num++;
 							}
 							if ((num % TRANSACTION_PERIOD) == 0)
@@ -218,16 +233,16 @@ namespace cli.fennotro
 								CNF value = new CNF(db, array2[0], array2[1], array2[2], java.lang.Integer.parseInt(array2[3]), java.lang.Integer.parseInt(array2[4]), java.lang.Integer.parseInt(array2[5]), java.lang.Long.parseLong(array2[6]), java.lang.Long.parseLong(array2[7]), java.lang.Long.parseLong(array2[8]));
 								root.cnfATLAS1.put(value.___ATLAS1, value);
 							}
-							catch (java.lang.NumberFormatException ex)
+							catch (global::System.Exception ex) when (ex is java.lang.NumberFormatException || ex is global::System.IndexOutOfRangeException)
 							{
-								ex.printStackTrace();
+								java.lang.Throwable.instancehelper_printStackTrace(ex);
 								writer.write(new java.lang.StringBuilder()
 									.append("###################### cant convert ######################\r\n")
 									.append(text2)
 									.append("\r\n")
-									.append(ex.getMessage())
+									.append(java.lang.Throwable.instancehelper_getMessage(ex))
 									.append("\r\n")
-									.append((object)ex.getStackTrace())
+									.append((object)java.lang.Throwable.instancehelper_getStackTrace(ex))
 									.toString());
 							}
 						}
@@ -271,17 +286,17 @@ namespace cli.fennotro
 								root.kalaMojodi.put(new Key(anbar.mojodi), anbar);
 								root.kalaFanni.put(anbar.fanni, anbar);
 							}
-							catch (java.lang.NumberFormatException ex)
+							catch (global::System.Exception ex) when (ex is java.lang.NumberFormatException || ex is global::System.IndexOutOfRangeException)
 							{
 								java.lang.System.@out.println(array3[0]);
-								ex.printStackTrace();
+								java.lang.Throwable.instancehelper_printStackTrace(ex);
 								writer.write(new java.lang.StringBuilder()
 									.append("###################### cant convert ######################\r\n")
 									.append(text2)
 									.append("\r\n")
-									.append(ex.getMessage())
+									.append(java.lang.Throwable.instancehelper_getMessage(ex))
 									.append("\r\n")
-									.append((object)ex.getStackTrace())
+									.append((object)java.lang.Throwable.instancehelper_getStackTrace(ex))
 									.toString());
 							}
 							num++;
@@ -303,11 +318,9 @@ namespace cli.fennotro
 							.append((object)java.lang.Throwable.instancehelper_getStackTrace(ex))
 							.toString());
 					}
-
-					// The writer is closed only on the new-storage path. The storage opened here
-					// is never closed by this method.
-					writer.close();
 				}
+				// The storage opened here is never closed by this method.
+				writer.close();
 			}
 			catch (Exception ex)
 			{

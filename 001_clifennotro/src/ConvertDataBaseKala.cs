@@ -61,9 +61,8 @@ namespace cli.fennotro
 						string line;
 						while ((line = bufferedReader.readLine()) != null)
 						{
-							// Lines with fewer than seven fields throw IndexOutOfBounds, which the
-							// NumberFormatException handler does not catch, so the outer handler
-							// ends the whole import.
+							// A line with fewer than seven fields is logged and skipped like a line
+							// with a field that is not a number.
 							string[] array = java.lang.String.instancehelper_split(line, strDelimiterKala);
 						    try
 						    {
@@ -76,18 +75,18 @@ namespace cli.fennotro
                                 anbar.lmablaghkh = java.lang.Float.parseFloat(array[5]);
                                 anbar.moadel = java.lang.Float.parseFloat(array[6]);
                                 // Unique indexes return false on a duplicate key instead of
-                                // throwing, so a repeated code, name or quantity is left out of
-                                // that index without any log entry.
+                                // throwing, so a repeated code or name is left out of that index
+                                // without any log entry.
                                 root.kalaCode.put(new org.garret.perst.Key(anbar.code), anbar);
                                 root.kalaName.put(new org.garret.perst.Key(anbar.name), anbar);
                                 root.kalaMojodi.put(new org.garret.perst.Key(anbar.mojodi), anbar);
                                 root.kalaFanni.put(anbar.fanni, anbar);
 						    }
-						    catch (java.lang.NumberFormatException ex)
+						    catch (global::System.Exception ex) when (ex is java.lang.NumberFormatException || ex is global::System.IndexOutOfRangeException)
 						    {
 						        java.lang.System.@out.println(array[0]);
-						        ex.printStackTrace();
-						        fileWriter.write(new StringBuilder().append("###################### cant convert ######################\r\n").append(line).append("\r\n").append(ex.getMessage()).append("\r\n").append(java.lang.Object.instancehelper_toString(ex.getStackTrace())).toString());
+						        java.lang.Throwable.instancehelper_printStackTrace(ex);
+						        fileWriter.write(new StringBuilder().append("###################### cant convert ######################\r\n").append(line).append("\r\n").append(java.lang.Throwable.instancehelper_getMessage(ex)).append("\r\n").append(java.lang.Object.instancehelper_toString(java.lang.Throwable.instancehelper_getStackTrace(ex))).toString());
 						    }
 
                             // Counts every line, whether it failed or not, so a commit happens
@@ -106,13 +105,15 @@ namespace cli.fennotro
 					{
 						java.lang.Throwable.instancehelper_printStackTrace(ex);
 						fileWriter.write(new StringBuilder().append("******************** Exception ***********************\r\n").append(java.lang.Throwable.instancehelper_getMessage(ex)).append("\r\n").append((object)java.lang.Throwable.instancehelper_getStackTrace(ex)).toString());
+						// The database is left without a root, so a later run imports the whole file.
+						db.setRoot(null);
 					}
 
-                    // Final commit keeps the batch that was in progress even when reading stopped
-                    // with an exception.
+                    // Final commit keeps the last batch, or, when reading stopped with an
+                    // exception, stores the database without a root.
                     db.commit();
-                    fileWriter.close();
 				}
+				fileWriter.close();
 			}
 			catch (global::System.Exception ex)
 			{

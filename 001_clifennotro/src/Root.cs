@@ -47,8 +47,8 @@ namespace cli.fennotro
             this.cnfATLAS1 = db.createIndex(8, false);
             this.kalaCode = db.createIndex(4, true);
             this.kalaName = db.createIndex(8, true);
-            // kalaMojodi is unique, so two items with the same stock quantity collide on one key.
-            this.kalaMojodi = db.createIndex(6, true);
+            // kalaMojodi allows duplicates because many items can hold the same stock quantity.
+            this.kalaMojodi = db.createIndex(6, false);
             // kalaFanni allows duplicates because many items can share one technical label.
             this.kalaFanni = db.createIndex(8, false);
         }
