@@ -36,6 +36,11 @@ namespace Tests
 			public void none(int milliseconds) => Assert.False(events.TryTake(out var e, milliseconds), "unexpected " + e.what);
 		}
 
+		private sealed class NeedsAltitude : Criteria
+		{
+			public override bool isAltitudeRequired() => true;
+		}
+
 		static LocationTests()
 		{
 			// Starts the provider's and the proximity notifier's threads and lets them park.
@@ -130,6 +135,9 @@ namespace Tests
 			Assert.Throws<LocationException>(() => provider.getLocation(-1));
 			Assert.Throws<LocationException>(() => LocationProviderImpl.getInstance(null));
 
+			EmulatedLocation.providerState = 1;
+			Assert.Null(LocationProviderImpl.getInstance(new NeedsAltitude()));
+
 			EmulatedLocation.deniedPermissions[36] = true;
 			Assert.Throws<java.lang.SecurityException>(() => LocationProviderImpl.getLastKnownLocation());
 		}
@@ -175,9 +183,13 @@ namespace Tests
 			var far = new Recorder();
 			ProximityNotifier.getInstance().addProximityListener(far, new Coordinates(61, 24, 0), 100);
 			ProximityNotifier.getInstance().addProximityListener(near, new Coordinates(60, 24.001, 0), 100);
+			ProximityNotifier.getInstance().addProximityListener(near, new Coordinates(60.5, 24, 0), 100);
 
 			Assert.Equal("proximity", near.next(3000).what);
 			near.none(1500);
+			at(60.5, 24);
+			com.sun.midp.lcdui.SystemEventDispatcher.dispatchEvent(4200);
+			Assert.Equal("proximity", near.next(3000).what);
 			com.sun.midp.lcdui.SystemEventDispatcher.dispatchEvent(4001);
 			Assert.Equal(("monitoring", 0L, (object)true), far.next(0));
 			far.none(0);

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Net.NetworkInformation;
 using System.Reflection;
 using System.Runtime.Loader;
 using System.Threading.Tasks;
@@ -227,6 +228,10 @@ namespace Tests
 			Assert.Equal("connection to other device", Assert.Throws<java.lang.IllegalArgumentException>(() => agent.getRemoteDevice("0000000000B1").encrypt(conn, true)).getMessage());
 			echo(conn, "bye");
 			await served.WaitAsync(cap);
+			// Both ends of each security command's connection are closed once it is answered.
+			int port = com.sun.kvem.jsr082.impl.bluetooth.BluetoothController.getInstance().getSecurityListenerPort("0000000000B4");
+			Assert.True(System.Threading.SpinWait.SpinUntil(() => !Array.Exists(IPGlobalProperties.GetIPGlobalProperties().GetActiveTcpConnections(),
+				c => (c.LocalEndPoint.Port == port || c.RemoteEndPoint.Port == port) && c.State is TcpState.Established or TcpState.CloseWait), 200), "security connections left open");
 
 			var other = device("0000000000B5", "0000", "//localhost:" + SERVICE);
 			served = other.later("acceptEcho");

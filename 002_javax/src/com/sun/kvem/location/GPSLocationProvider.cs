@@ -47,15 +47,15 @@ namespace com.sun.kvem.location
 			{
 				return false;
 			}
-			// Any single matching field is enough: the flags are OR-ed, so one satisfied check
-			// makes the whole match succeed.
-			int num = ((!criteria.isSpeedAndCourseRequired() || !base.criteria.isSpeedAndCourseRequired()) ? 0 : 1);
-			num |= ((!criteria.isAltitudeRequired() || !base.criteria.isAltitudeRequired()) ? 0 : 1);
-			num |= ((!criteria.isAddressInfoRequired() || !base.criteria.isAddressInfoRequired()) ? 0 : 1);
-			num |= ((criteria.getHorizontalAccuracy() >= base.criteria.getHorizontalAccuracy()) ? 1 : 0);
-			num |= ((criteria.getVerticalAccuracy() >= base.criteria.getVerticalAccuracy()) ? 1 : 0);
-			num |= ((criteria.getPreferredResponseTime() >= base.criteria.getPreferredResponseTime()) ? 1 : 0);
-			num |= ((criteria.getPreferredPowerConsumption() == base.criteria.getPreferredPowerConsumption()) ? 1 : 0);
+			// Every check must hold: a field the caller requires must also be set in this
+			// provider's criteria, and the accuracies, response time and power consumption must fit.
+			int num = ((!criteria.isSpeedAndCourseRequired() || base.criteria.isSpeedAndCourseRequired()) ? 1 : 0);
+			num &= ((!criteria.isAltitudeRequired() || base.criteria.isAltitudeRequired()) ? 1 : 0);
+			num &= ((!criteria.isAddressInfoRequired() || base.criteria.isAddressInfoRequired()) ? 1 : 0);
+			num &= ((criteria.getHorizontalAccuracy() >= base.criteria.getHorizontalAccuracy()) ? 1 : 0);
+			num &= ((criteria.getVerticalAccuracy() >= base.criteria.getVerticalAccuracy()) ? 1 : 0);
+			num &= ((criteria.getPreferredResponseTime() >= base.criteria.getPreferredResponseTime()) ? 1 : 0);
+			num &= ((criteria.getPreferredPowerConsumption() == base.criteria.getPreferredPowerConsumption()) ? 1 : 0);
 			return num != 0;
 		}
 

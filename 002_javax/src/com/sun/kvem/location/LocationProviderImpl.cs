@@ -277,10 +277,14 @@ namespace com.sun.kvem.location
                     else
                     {
                         // Idles until setLocationListener calls notify, then sends the initial
-                        // update.
+                        // update. The check is made again under the lock, so settings made
+                        // meanwhile are not missed.
                         lock (this)
                         {
-                            ((global::java.lang.Object)this).wait();
+                            if (locationListener == null || interval == 0)
+                            {
+                                ((global::java.lang.Object)this).wait();
+                            }
                         }
                         initialLocationNotification();
                     }

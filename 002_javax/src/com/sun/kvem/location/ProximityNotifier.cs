@@ -11,12 +11,11 @@ namespace com.sun.kvem.location
 
         private global::java.util.Vector proximityListeners;
 
-        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining | global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         [global::IKVM.Attributes.LineNumberTable(new byte[] { 159, 171, 103, 138, 134 })]
         public static global::com.sun.kvem.location.ProximityNotifier getInstance()
         {
-            // The check and creation are not locked, so concurrent first calls could each build a
-            // notifier and start a thread.
+            // Synchronized, so concurrent first calls build one notifier and start one thread.
             if (global::com.sun.kvem.location.ProximityNotifier.Instance == null)
             {
                 global::com.sun.kvem.location.ProximityNotifier.Instance = new global::com.sun.kvem.location.ProximityNotifier();
@@ -99,11 +98,11 @@ namespace com.sun.kvem.location
             }
             for (int i = 0; i < array.Length; i++)
             {
-                // A listener fires at most once. After a hit, all of its registrations are
-                // removed, including those for other coordinates.
+                // A registration fires at most once. After a hit, only that registration is
+                // removed; the listener's registrations for other coordinates stay.
                 if (array[i].proximityEvent(location))
                 {
-                    removeProximityListener(global::com.sun.kvem.location.ProximityNotifier.ProximityListenerDecorator.getListener(array[i]));
+                    proximityListeners.removeElement(array[i]);
                 }
             }
         }
@@ -117,7 +116,8 @@ namespace com.sun.kvem.location
                 try
                 {
                     // With listeners present, positions are checked about once a second. With
-                    // none, the thread waits untimed until addProximityListener calls notify.
+                    // none, the thread waits untimed until addProximityListener calls notify; the
+                    // count is checked again under the lock, so a listener added meanwhile is seen.
                     if (proximityListeners.size() > 0)
                     {
                         // Polls the shared last known position, so proximity is checked only
@@ -136,7 +136,10 @@ namespace com.sun.kvem.location
                     {
                         lock (this)
                         {
-                            ((global::java.lang.Object)this).wait();
+                            if (proximityListeners.size() == 0)
+                            {
+                                ((global::java.lang.Object)this).wait();
+                            }
                         }
                     }
                 }

@@ -203,6 +203,13 @@ internal sealed class SecurityListener : java.lang.Object, java.lang.Runnable
 			{
 				exception.printStackTrace();
 			}
+			finally
+			{
+				if (conn != null)
+				{
+					conn.close();
+				}
+			}
 		}
 	}
 	
@@ -217,9 +224,9 @@ internal sealed class SecurityListener : java.lang.Object, java.lang.Runnable
 		{
 			num = 0;
 		}
+		com.sun.kvem.jsr082.impl.io.JSR082Connection conn = createSecurityConnection(rdi);
 		try
 		{
-			com.sun.kvem.jsr082.impl.io.JSR082Connection conn = createSecurityConnection(rdi);
 			byte[] bytes;
 			if (cmd == 2)
 			{
@@ -255,6 +262,10 @@ internal sealed class SecurityListener : java.lang.Object, java.lang.Runnable
 		catch (BluetoothStateException)
 		{
 			throw;
+		}
+		finally
+		{
+			conn.close();
 		}
 	}
 	

@@ -303,7 +303,7 @@ namespace com.sun.kvem.jsr082.impl.bluetooth
 			while (true)
 			{
 				// Authentication requires at least one open connection. numConn is adjusted
-				// without synchronization.
+				// atomically.
 				if (this.numConn == 0)
 				{
 					throw new global::java.io.IOException("no active connections to the device");
@@ -362,7 +362,7 @@ namespace com.sun.kvem.jsr082.impl.bluetooth
 
 		public void addConnection(global::com.sun.kvem.jsr082.bluetooth.BluetoothConnection conn)
 		{
-			this.numConn++;
+			System.Threading.Interlocked.Increment(ref this.numConn);
 		}
 
 		public bool isEncrypted()
@@ -377,7 +377,7 @@ namespace com.sun.kvem.jsr082.impl.bluetooth
 
 		public void removeConnection(global::com.sun.kvem.jsr082.bluetooth.BluetoothConnection conn)
 		{
-			this.numConn--;
+			System.Threading.Interlocked.Decrement(ref this.numConn);
 		}
 
 		internal SecurityState(global::com.sun.kvem.jsr082.bluetooth.RemoteDeviceImpl dev)
