@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Tests
 {
-	/// <summary>Device discovery and remote device queries of 002_javax (B1-B2). This process is
+	/// <summary>Device discovery and remote device queries. This process is
 	/// device A of one emulated air; the other devices there are the air's own entries.</summary>
 	[Collection("netmon")]
 	public class BluetoothTests

@@ -5,7 +5,7 @@ using IO = System.IO;
 
 namespace Tests
 {
-	/// <summary>The importers of 001_clifennotro (F1-F4). One class, because both importers keep their
+	/// <summary>The importers of cli.fennotro. One class, because both importers keep their
 	/// storage in a static field.</summary>
 	public class FennotroTests
 	{

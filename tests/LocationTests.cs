@@ -10,7 +10,7 @@ namespace Tests
 	{
 	}
 
-	/// <summary>The location area of 002_javax (L1-L7). The provider, the event handler and the
+	/// <summary>The location area. The provider, the event handler and the
 	/// proximity notifier are process-wide, with threads of their own, so these tests run alone.</summary>
 	[Collection("location")]
 	public class LocationTests : System.IDisposable

@@ -15,7 +15,7 @@ namespace Tests
 	{
 	}
 
-	/// <summary>The network monitor of 002_javax (N1-N2). The monitor's agent is process-wide.</summary>
+	/// <summary>The network monitor. The monitor's agent is process-wide.</summary>
 	[Collection("netmon")]
 	public class NetmonTests
 	{

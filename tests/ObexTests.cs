@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Tests
 {
-	/// <summary>OBEX sessions of 002_javax (O1-O3), between two ends on the emulated IrDA medium. With
+	/// <summary>OBEX sessions, between two ends on the emulated IrDA medium. With
 	/// the network monitor's tests, as the emulator's protocol reports to its agent.</summary>
 	[Collection("netmon")]
 	public class ObexTests

@@ -3,7 +3,7 @@ using Xunit;
 
 namespace Tests
 {
-	/// <summary>The payment utilities and transaction records of 002_javax (P1-P2).</summary>
+	/// <summary>The payment utilities and transaction records.</summary>
 	public class PaymentTests
 	{
 		private readonly KvemUtils utils = new KvemUtils();

@@ -2,7 +2,7 @@ using Xunit;
 
 namespace Tests
 {
-	/// <summary>The small API pieces of 002_javax (S1, S3-S6).</summary>
+	/// <summary>The small API pieces.</summary>
 	public class SmallApiTests
 	{
 		[Fact]
