@@ -48,7 +48,7 @@ namespace Tests
 		[Fact]
 		public void InputModesAreStoredOnTextBoxAndTextField()
 		{
-			var client = new javax.microedition.lcdui.ct();
+			var client = new javax.microedition.lcdui.InputModeClientImpl();
 			var box = new javax.microedition.lcdui.TextBox();
 			var field = new javax.microedition.lcdui.TextField();
 			string[] modes = { "UCB_BASIC_LATIN", "IS_LATIN_DIGITS" };

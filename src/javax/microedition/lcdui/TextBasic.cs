@@ -10,11 +10,11 @@ namespace javax.microedition.lcdui
 
 	public class TextBox : Displayable
 	{
-		internal readonly TextBasic sD = new TextBasic();
+		internal readonly TextBasic inputModes = new TextBasic();
 	}
 
 	public class TextField : Item
 	{
-		internal readonly TextBasic sD = new TextBasic();
+		internal readonly TextBasic inputModes = new TextBasic();
 	}
 }

@@ -6,7 +6,7 @@ namespace com.sun.kvem.io.j2me.btspp
 		private readonly string url;
 
 		/// <summary>Does nothing; calling it makes sure the class is initialised.</summary>
-		public static void bny()
+		public static void ensureInitialized()
 		{
 		}
 

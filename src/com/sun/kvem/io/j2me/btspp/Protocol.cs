@@ -44,7 +44,7 @@ namespace com.sun.kvem.io.j2me.btspp
                 protected internal override com.sun.kvem.jsr082.impl.bluetooth.BTNotifierBase createNotifier()
                 {
                         // This static call must come before the notifier is constructed.
-                        BTSPPNetmonNotifier.bny();
+                        BTSPPNetmonNotifier.ensureInitialized();
                         return new BTSPPNetmonNotifier(origName);
                 }
         }

@@ -15,7 +15,7 @@ namespace com.sun.midp.io.j2me.http
 		}
 
 		/// <summary>Does nothing; calling it makes sure the class is initialised.</summary>
-		public static void bdx()
+		public static void ensureInitialized()
 		{
 		}
 

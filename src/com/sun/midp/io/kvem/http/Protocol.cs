@@ -7,10 +7,10 @@ namespace com.sun.midp.io.kvem.http{
 	public class Protocol:com.sun.midp.io.j2me.http.Protocol{
 
 /// <summary>
-/// Runs bdx once before the class is first used.
+/// Makes sure the base class is initialised before this class is first used.
 /// </summary>
-[IKVM.Attributes.HideFromJavaAttribute]static Protocol(){bdx();}
-[MethodImpl(MethodImplOptions.NoInlining)][SpecialName]public new static void bet(){}
+[IKVM.Attributes.HideFromJavaAttribute]static Protocol(){global::com.sun.midp.io.j2me.http.Protocol.ensureInitialized();}
+[MethodImpl(MethodImplOptions.NoInlining)][SpecialName]public new static void ensureInitialized(){}
 [MethodImpl(MethodImplOptions.NoInlining)]public Protocol():base(){}
 
 /// <summary>

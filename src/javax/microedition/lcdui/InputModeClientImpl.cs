@@ -2,17 +2,17 @@ namespace javax.microedition.lcdui
 {
 	/// <summary>
 	/// Gives the input-mode service access to the default mode and permitted modes stored on a
-	/// TextBox or TextField, through the object each one keeps in its sD field.
+	/// TextBox or TextField, through the object each one keeps in its inputModes field.
 	/// </summary>
 	[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Final)]
 	[global::IKVM.Attributes.SourceFile("TextBasic.java")]
 	[global::IKVM.Attributes.InnerClass((string)null, global::IKVM.Attributes.Modifiers.Static)]
 	[global::IKVM.Attributes.Implements(new string[] { "com.sun.midp.lcdui.InputModeClient" })]
-	internal sealed class ct : global::java.lang.Object, global::com.sun.midp.lcdui.InputModeClient
+	internal sealed class InputModeClientImpl : global::java.lang.Object, global::com.sun.midp.lcdui.InputModeClient
 	{
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(480)]
-		internal ct()
+		internal InputModeClientImpl()
 		{
 		}
 		
@@ -21,13 +21,13 @@ namespace javax.microedition.lcdui
 		{
 			// The mode is stored as given, with no check against the allowed list, so a mode
 			// outside it can be set.
-			textBox.sD.defaultMode = mode;
+			textBox.inputModes.defaultMode = mode;
 		}
 		
 		[global::IKVM.Attributes.LineNumberTable(427)]
 		public global::System.String getMode(global::javax.microedition.lcdui.TextBox textBox)
 		{
-			return textBox.sD.defaultMode;
+			return textBox.inputModes.defaultMode;
 		}
 		
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 161, 66, 108 })]
@@ -35,7 +35,7 @@ namespace javax.microedition.lcdui
 		{
 			// The caller's array is kept by reference, not copied, so later changes to it by the
 			// caller alter the allowed modes; null is stored as is.
-			textBox.sD.allowedMode = modes;
+			textBox.inputModes.allowedMode = modes;
 		}
 		
 		[global::IKVM.Attributes.LineNumberTable(445)]
@@ -43,31 +43,31 @@ namespace javax.microedition.lcdui
 		{
 			// Returns the stored array itself, so changing its elements changes the box's allowed
 			// modes.
-			return textBox.sD.allowedMode;
+			return textBox.inputModes.allowedMode;
 		}
 		
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 161, 84, 108 })]
 		public void setMode(global::javax.microedition.lcdui.TextField textField, global::System.String mode)
 		{
-			textField.sD.defaultMode = mode;
+			textField.inputModes.defaultMode = mode;
 		}
 		
 		[global::IKVM.Attributes.LineNumberTable(463)]
 		public global::System.String getMode(global::javax.microedition.lcdui.TextField textField)
 		{
-			return textField.sD.defaultMode;
+			return textField.inputModes.defaultMode;
 		}
 		
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 161, 102, 108 })]
 		public void setAllowedModes(global::javax.microedition.lcdui.TextField textField, global::System.String[] modes)
 		{
-			textField.sD.allowedMode = modes;
+			textField.inputModes.allowedMode = modes;
 		}
 		
 		[global::IKVM.Attributes.LineNumberTable(481)]
 		public global::System.String[] getAllowedModes(global::javax.microedition.lcdui.TextField textField)
 		{
-			return textField.sD.allowedMode;
+			return textField.inputModes.allowedMode;
 		}
 	}
 }
