@@ -27,72 +27,71 @@ namespace cli.fennotro
 		/// gives "". Example: 1.5E7 prints as "1.5e7", giving digits "15" with one fraction digit,
 		/// so six zeros are appended to make "15000000".
 		/// </summary>
-		internal static System.String formatDouble(float a)
+		internal static System.String formatDouble(float amount)
 		{
-			if (a == 0.0)
+			if (amount == 0.0)
 			{
 				return "";
 			}
-            Float b = new Float(a);
-			System.String c = b.toString().ToLower();
-			System.String d = c;
-			if (c.IndexOf('e') > 0)
+			System.String text = new Float(amount).toString().ToLower();
+			System.String digits = text;
+			if (text.IndexOf('e') > 0)
 			{
-				System.String e = c.Substring(c.IndexOf('e') + 1);
-				d = c.Substring(0, c.IndexOf('e'));
-				System.String[] f = UpdateDatabase.splitString(d, '.');
-				d = f[0];
-				int g = 0;
-				if (f.Length == 2)
+				System.String exponent = text.Substring(text.IndexOf('e') + 1);
+				digits = text.Substring(0, text.IndexOf('e'));
+				System.String[] parts = UpdateDatabase.splitString(digits, '.');
+				digits = parts[0];
+				int fractionLength = 0;
+				if (parts.Length == 2)
 				{
-					d = f[0] + f[1];
-					g = f[1].Length;
+					digits = parts[0] + parts[1];
+					fractionLength = parts[1].Length;
 				}
-				int h = Int32.Parse(e) - g;
-				for (int i = 0; i < h; i++)
+				int zeros = Int32.Parse(exponent) - fractionLength;
+				for (int i = 0; i < zeros; i++)
 				{
-					d = d + "0";
+					digits = digits + "0";
 				}
 			}
-			else if (c.IndexOf('.') > 0)
+			else if (text.IndexOf('.') > 0)
 			{
 				// In plain notation the fraction is cut off, not rounded, so 1234.9 gives "1234".
-				d = c.Substring(0, c.IndexOf('.'));
+				digits = text.Substring(0, text.IndexOf('.'));
 			}
-			return d;
+			return digits;
 		}
 		
 		/// <summary>
-		/// Inserts a comma every three characters from the right. result2 is the comma count,
+		/// Inserts a comma every three characters from the right. commaCount is the comma count,
 		/// (length - 1) / 3. Example: "1234567" gives "1,234,567" and "123456" gives "123,456". An
 		/// empty string stays empty.
 		/// </summary>
 		public static System.String camaDelim(System.String strNumber)
 		{
 			System.String result = "";
-			System.String result1 = "";
-            int j = strNumber.Length;
-			int result2 = ((j % 3) != 0) ? (j / 3) : (j / 3 - 1);
+			System.String reversed = "";
+            int length = strNumber.Length;
+			int commaCount = ((length % 3) != 0) ? (length / 3) : (length / 3 - 1);
 			
 			System.Char[] cArray = strNumber.ToCharArray();
-			int c = 0;
-			int d = 0;
+			int commasWritten = 0;
+			int groupLength = 0;
 			// Builds the grouped text reversed, then the loop below reverses it back.
-			for (int i = cArray.Length - 1; i >= 0; i += - 1)
+			for (int i = cArray.Length - 1; i >= 0; i--)
 			{
-				result1 = result1 + cArray[i];
-				d++;
-				if (d == 3 && c < result2)
+				reversed = reversed + cArray[i];
+				groupLength++;
+				if (groupLength == 3 && commasWritten < commaCount)
 				{
-					result1 = result1 + ",";
-					c++;
-					d = 0;
+					reversed = reversed + ",";
+					commasWritten++;
+					groupLength = 0;
 				}
 			}
 			
-			System.Char[] e = result1.ToCharArray();
-			for (int i = e.Length - 1; i >= 0; i += - 1)
-				result = result + e[i];
+			System.Char[] reversedArray = reversed.ToCharArray();
+			for (int i = reversedArray.Length - 1; i >= 0; i--)
+				result = result + reversedArray[i];
 			
 			return result;
 		}
@@ -119,26 +118,26 @@ namespace cli.fennotro
 		/// <summary>
 		/// This field order is the stored format and must match readObject exactly.
 		/// </summary>
-		public override void  writeObject(IOutputStream out_Renamed)
+		public override void  writeObject(IOutputStream @out)
 		{
-			out_Renamed.writeString(name);
-			out_Renamed.writeInt(code);
-			out_Renamed.writeFloat(mojodi);
-			out_Renamed.writeString(fanni);
-			out_Renamed.writeString(ldatekh);
-			out_Renamed.writeFloat(lmablaghkh);
-			out_Renamed.writeFloat(moadel);
+			@out.writeString(name);
+			@out.writeInt(code);
+			@out.writeFloat(mojodi);
+			@out.writeString(fanni);
+			@out.writeString(ldatekh);
+			@out.writeFloat(lmablaghkh);
+			@out.writeFloat(moadel);
 		}
 		
-		public override void  readObject(IInputStream in_Renamed)
+		public override void  readObject(IInputStream @in)
 		{
-			name = in_Renamed.readString();
-			code = in_Renamed.readInt();
-			mojodi = in_Renamed.readFloat();
-			fanni = in_Renamed.readString();
-			ldatekh = in_Renamed.readString();
-			lmablaghkh = in_Renamed.readFloat();
-			moadel = in_Renamed.readFloat();
+			name = @in.readString();
+			code = @in.readInt();
+			mojodi = @in.readFloat();
+			fanni = @in.readString();
+			ldatekh = @in.readString();
+			lmablaghkh = @in.readFloat();
+			moadel = @in.readFloat();
 		}
 		
 		public virtual System.Object[] toArray()

@@ -29,39 +29,38 @@ namespace cli.fennotro
 		/// exponent as a long. Example: "1.25e8" gives digits "125" with two fraction digits, so
 		/// six zeros are appended to make "125000000". Zero gives "".
 		/// </summary>
-		internal static System.String formatDouble(float a)
+		internal static System.String formatDouble(float amount)
 		{
-			if (a == 0.0)
+			if (amount == 0.0)
 			{
 				return "";
 			}
-			Float b = new Float(a);
-			System.String c = b.toString().ToLower();
-			System.String d = c;
-			if (c.IndexOf('e') > 0)
+			System.String text = new Float(amount).toString().ToLower();
+			System.String digits = text;
+			if (text.IndexOf('e') > 0)
 			{
-				System.String e = c.Substring(c.IndexOf('e') + 1);
+				System.String exponent = text.Substring(text.IndexOf('e') + 1);
 				int fractionLength = 0;
-				if (c.IndexOf('.') > 0)
+				if (text.IndexOf('.') > 0)
 				{
-					d = c.Substring(0, c.IndexOf('.')) + c.Substring(c.IndexOf('.') + 1, c.IndexOf('e') - c.IndexOf('.') - 1);
-					fractionLength = c.IndexOf('e') - c.IndexOf('.') - 1;
+					digits = text.Substring(0, text.IndexOf('.')) + text.Substring(text.IndexOf('.') + 1, text.IndexOf('e') - text.IndexOf('.') - 1);
+					fractionLength = text.IndexOf('e') - text.IndexOf('.') - 1;
 				}
 				else
 				{
-					d = c.Substring(0, c.IndexOf('e'));
+					digits = text.Substring(0, text.IndexOf('e'));
 				}
-				System.Int64 f = System.Int64.Parse(e) - fractionLength;
-				for (long i = 0; i < f; i++)
+				System.Int64 zeros = System.Int64.Parse(exponent) - fractionLength;
+				for (long i = 0; i < zeros; i++)
 				{
-					d = d + "0";
+					digits = digits + "0";
 				}
 			}
-			else if (c.IndexOf('.') > 0)
+			else if (text.IndexOf('.') > 0)
 			{
-				d = c.Substring(0, c.IndexOf('.'));
+				digits = text.Substring(0, text.IndexOf('.'));
 			}
-			return d;
+			return digits;
 		}
 		
 		public Asnad()
@@ -84,30 +83,30 @@ namespace cli.fennotro
 			this.radif = radif;
 		}
 		
-		public override void  writeObject(IOutputStream out_Renamed)
+		public override void  writeObject(IOutputStream @out)
 		{
 			// The customer is stored as an object reference, so readObject casts it back to
 			// Customer.
-			out_Renamed.writeObject(ctm);
-			out_Renamed.writeString(date);
-			out_Renamed.writeLong(code);
-			out_Renamed.writeLong(san_no);
-			out_Renamed.writeFloat(bed);
-			out_Renamed.writeFloat(bes);
-			out_Renamed.writeString(sharh);
-			out_Renamed.writeLong(radif);
+			@out.writeObject(ctm);
+			@out.writeString(date);
+			@out.writeLong(code);
+			@out.writeLong(san_no);
+			@out.writeFloat(bed);
+			@out.writeFloat(bes);
+			@out.writeString(sharh);
+			@out.writeLong(radif);
 		}
 		
-		public override void  readObject(IInputStream in_Renamed)
+		public override void  readObject(IInputStream @in)
 		{
-			ctm = (Customer) in_Renamed.readObject();
-			date = in_Renamed.readString();
-			code = in_Renamed.readLong();
-			san_no = in_Renamed.readLong();
-			bed = in_Renamed.readFloat();
-			bes = in_Renamed.readFloat();
-			sharh = in_Renamed.readString();
-			radif = in_Renamed.readLong();
+			ctm = (Customer) @in.readObject();
+			date = @in.readString();
+			code = @in.readLong();
+			san_no = @in.readLong();
+			bed = @in.readFloat();
+			bes = @in.readFloat();
+			sharh = @in.readString();
+			radif = @in.readLong();
 		}
 		
 		/// <summary>
@@ -115,15 +114,13 @@ namespace cli.fennotro
 		/// </summary>
 		public virtual System.Object[] toArray()
 		{
-			System.Object[] result = new System.Object[]{date, new java.lang.Long(code), new java.lang.Long(san_no), new java.lang.Float(bed), new java.lang.Float(bes), sharh, new java.lang.Long(radif)};
-			return result;
+			return new System.Object[]{date, new java.lang.Long(code), new java.lang.Long(san_no), new java.lang.Float(bed), new java.lang.Float(bes), sharh, new java.lang.Long(radif)};
 		
 		}
 		
 		public virtual System.Object[] toArrayWithFormat()
 		{
-			System.Object[] result = new System.Object[]{date, new java.lang.Long(code), new java.lang.Long(san_no), formatDouble(bed), formatDouble(bes), sharh, new java.lang.Long(radif)};
-			return result;
+			return new System.Object[]{date, new java.lang.Long(code), new java.lang.Long(san_no), formatDouble(bed), formatDouble(bes), sharh, new java.lang.Long(radif)};
 		}
 	}
 }

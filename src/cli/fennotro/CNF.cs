@@ -45,32 +45,32 @@ namespace cli.fennotro
 		/// This order is the stored layout. ___tel sits between ___addr and ___CodePostal, and
 		/// readObject must read it from the same place.
 		/// </summary>
-		public override void  writeObject(IOutputStream out_Renamed)
+		public override void  writeObject(IOutputStream @out)
 		{
-			out_Renamed.writeString(___ATLAS1);
-			out_Renamed.writeString(___addr);
-			out_Renamed.writeString(___tel);
-			out_Renamed.writeString(___CodePostal);
-			out_Renamed.writeInt(tpl1);
-			out_Renamed.writeInt(tpl2);
-			out_Renamed.writeInt(tpl3);
-			out_Renamed.writeLong(___ash_m);
-			out_Renamed.writeLong(___bed);
-			out_Renamed.writeLong(___bes);
+			@out.writeString(___ATLAS1);
+			@out.writeString(___addr);
+			@out.writeString(___tel);
+			@out.writeString(___CodePostal);
+			@out.writeInt(tpl1);
+			@out.writeInt(tpl2);
+			@out.writeInt(tpl3);
+			@out.writeLong(___ash_m);
+			@out.writeLong(___bed);
+			@out.writeLong(___bes);
 		}
 		
-		public override void  readObject(IInputStream in_Renamed)
+		public override void  readObject(IInputStream @in)
 		{
-			___ATLAS1 = in_Renamed.readString();
-			___addr = in_Renamed.readString();
-			___tel = in_Renamed.readString();
-			___CodePostal = in_Renamed.readString();
-			tpl1 = in_Renamed.readInt();
-			tpl2 = in_Renamed.readInt();
-			tpl3 = in_Renamed.readInt();
-			___ash_m = in_Renamed.readLong();
-			___bed = in_Renamed.readLong();
-			___bes = in_Renamed.readLong();
+			___ATLAS1 = @in.readString();
+			___addr = @in.readString();
+			___tel = @in.readString();
+			___CodePostal = @in.readString();
+			tpl1 = @in.readInt();
+			tpl2 = @in.readInt();
+			tpl3 = @in.readInt();
+			___ash_m = @in.readLong();
+			___bed = @in.readLong();
+			___bes = @in.readLong();
 		}
 	}
 }

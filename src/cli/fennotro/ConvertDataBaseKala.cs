@@ -33,15 +33,14 @@ namespace cli.fennotro
 			OSFile osFile = new OSFile(strPathDataBase, false, false);
 			try
 			{
-				File file = new File(strPathLog);
-				if (file.exists())
+				File logFile = new File(strPathLog);
+				if (logFile.exists())
 				{
-					file.createNewFile();
+					logFile.createNewFile();
 				}
-				FileWriter fileWriter = new FileWriter(file);
+				FileWriter fileWriter = new FileWriter(logFile);
 				db = StorageFactory.getInstance().createStorage();
-				// Page pool size matches PAGE_POOL_SIZE.
-				db.open(osFile, 65536);
+				db.open(osFile, PAGE_POOL_SIZE);
 				Root root = (Root)db.getRoot();
 				if (root == null)
 				{
@@ -49,13 +48,10 @@ namespace cli.fennotro
 					db.setRoot(root);
 					try
 					{
-						File file2 = new File(strPathKala);
-						FileReader fileReader = new FileReader(file2);
-						BufferedReader bufferedReader = new BufferedReader(fileReader);
+						BufferedReader bufferedReader = new BufferedReader(new FileReader(new File(strPathKala)));
 						if (bufferedReader == null)
 						{
-							string message = "File Does Not Exist";
-							throw new java.lang.Exception(message);
+							throw new java.lang.Exception("File Does Not Exist");
 						}
 						int lineCount = 0;
 						string line;
@@ -63,17 +59,17 @@ namespace cli.fennotro
 						{
 							// A line with fewer than seven fields is logged and skipped like a line
 							// with a field that is not a number.
-							string[] array = java.lang.String.instancehelper_split(line, strDelimiterKala);
+							string[] fields = java.lang.String.instancehelper_split(line, strDelimiterKala);
 						    try
 						    {
                                 Anbar anbar = new Anbar(db);
-                                anbar.name = array[0];
-                                anbar.code = java.lang.Integer.parseInt(array[1]);
-                                anbar.mojodi = java.lang.Float.parseFloat(array[2]);
-                                anbar.fanni = (array[3]);
-                                anbar.ldatekh = (array[4]);
-                                anbar.lmablaghkh = java.lang.Float.parseFloat(array[5]);
-                                anbar.moadel = java.lang.Float.parseFloat(array[6]);
+                                anbar.name = fields[0];
+                                anbar.code = java.lang.Integer.parseInt(fields[1]);
+                                anbar.mojodi = java.lang.Float.parseFloat(fields[2]);
+                                anbar.fanni = fields[3];
+                                anbar.ldatekh = fields[4];
+                                anbar.lmablaghkh = java.lang.Float.parseFloat(fields[5]);
+                                anbar.moadel = java.lang.Float.parseFloat(fields[6]);
                                 // Unique indexes return false on a duplicate key instead of
                                 // throwing, so a repeated code or name is left out of that index
                                 // without any log entry.
@@ -84,7 +80,7 @@ namespace cli.fennotro
 						    }
 						    catch (global::System.Exception ex) when (ex is java.lang.NumberFormatException || ex is global::System.IndexOutOfRangeException)
 						    {
-						        java.lang.System.@out.println(array[0]);
+						        java.lang.System.@out.println(fields[0]);
 						        java.lang.Throwable.instancehelper_printStackTrace(ex);
 						        fileWriter.write(new StringBuilder().append("###################### cant convert ######################\r\n").append(line).append("\r\n").append(java.lang.Throwable.instancehelper_getMessage(ex)).append("\r\n").append(java.lang.Object.instancehelper_toString(java.lang.Throwable.instancehelper_getStackTrace(ex))).toString());
 						    }
@@ -104,7 +100,7 @@ namespace cli.fennotro
 					catch (global::System.Exception ex)
 					{
 						java.lang.Throwable.instancehelper_printStackTrace(ex);
-						fileWriter.write(new StringBuilder().append("******************** Exception ***********************\r\n").append(java.lang.Throwable.instancehelper_getMessage(ex)).append("\r\n").append((object)java.lang.Throwable.instancehelper_getStackTrace(ex)).toString());
+						fileWriter.write(new StringBuilder().append("******************** Exception ***********************\r\n").append(java.lang.Throwable.instancehelper_getMessage(ex)).append("\r\n").append(java.lang.Throwable.instancehelper_getStackTrace(ex)).toString());
 						// The database is left without a root, so a later run imports the whole file.
 						db.setRoot(null);
 					}

@@ -35,22 +35,22 @@ namespace cli.fennotro
 		/// <summary>
 		/// The link is written last, not in declaration order, and readObject follows this order.
 		/// </summary>
-		public override void  writeObject(IOutputStream out_Renamed)
+		public override void  writeObject(IOutputStream @out)
 		{
-			out_Renamed.writeLong(code);
-			out_Renamed.writeString(onvan);
-			out_Renamed.writeString(phone);
-			out_Renamed.writeFloat(mandeh);
-			out_Renamed.writeLink(asnad);
+			@out.writeLong(code);
+			@out.writeString(onvan);
+			@out.writeString(phone);
+			@out.writeFloat(mandeh);
+			@out.writeLink(asnad);
 		}
 		
-		public override void  readObject(IInputStream in_Renamed)
+		public override void  readObject(IInputStream @in)
 		{
-			code = in_Renamed.readLong();
-			onvan = in_Renamed.readString();
-			phone = in_Renamed.readString();
-			mandeh = in_Renamed.readFloat();
-			asnad = in_Renamed.readLink();
+			code = @in.readLong();
+			onvan = @in.readString();
+			phone = @in.readString();
+			mandeh = @in.readFloat();
+			asnad = @in.readLink();
 		}
 	}
 }

@@ -105,8 +105,8 @@ namespace cli.fennotro
 			{
 				// Locks the whole file, offset 0 up to Long.MAX_VALUE. A null lock means another
 				// process holds a conflicting one.
-				lck = file.getChannel().tryLock(0L, 9223372036854775807L, shared);
-				return (object)lck != null;
+				lck = file.getChannel().tryLock(0L, long.MaxValue, shared);
+				return lck != null;
 			}
 			catch (IOException)
 			{
@@ -121,7 +121,7 @@ namespace cli.fennotro
 		{
 			try
 			{
-				lck = file.getChannel().@lock(0L, 9223372036854775807L, shared);
+				lck = file.getChannel().@lock(0L, long.MaxValue, shared);
 			}
 			catch (IOException ioe)
 			{

@@ -23,13 +23,12 @@ namespace cli.fennotro
 		// element.
 		public static System.String[] splitString(System.String line, char delimiter)
 		{
-			char charDilemiter = delimiter;
 			java.util.Vector toReturnV = new java.util.Vector();
 			System.String actString = "";
 			char[] chars = line.ToCharArray();
 			for (int ch = 0; ch < chars.Length; ch++)
 			{
-				if (chars[ch] != charDilemiter)
+				if (chars[ch] != delimiter)
 				{
 					actString = actString + chars[ch];
 				}
@@ -60,17 +59,16 @@ namespace cli.fennotro
 			java.lang.StringBuffer sb = new java.lang.StringBuffer();
 			for (; ; )
 			{
-                int c = isr.read();
-				int ch = c;
-				if (c <= - 1)
+                int ch = isr.read();
+				if (ch <= - 1)
 				{
 					break;
 				}
-				if ((char) ch == '\n')
+				if (ch == '\n')
 				{
 					break;
 				}
-				if ((char) ch == '\r')
+				if (ch == '\r')
 				{
 					continue;
 				}
