@@ -20,7 +20,7 @@ namespace com.sun.kvem.jsr082.obex
             lockObject = new java.lang.Object();
             operation = null;
             connId = -1L;
-            owner = 2;
+            owner = HeaderSetImpl.OWNER_CLIENT;
             isClient = true;
         }
 
@@ -71,7 +71,7 @@ namespace com.sun.kvem.jsr082.obex
 
         public virtual javax.obex.HeaderSet createHeaderSet()
         {
-            return new HeaderSetImpl(4);
+            return new HeaderSetImpl(HeaderSetImpl.OWNER_CLIENT_USER);
         }
 
         internal override void onAuthenticationFailure(byte[] data)
@@ -284,9 +284,9 @@ namespace com.sun.kvem.jsr082.obex
                 // drives the exchange to completion before the headers are read and the operation
                 // is closed.
                 ClientOperation op = new ClientOperation(this, (HeaderSetImpl)headers, false);
-                ((javax.obex.Operation)op).getResponseCode();
-                javax.obex.HeaderSet received = ((javax.obex.Operation)op).getReceivedHeaders();
-                ((javax.microedition.io.Connection)op).close();
+                op.getResponseCode();
+                javax.obex.HeaderSet received = op.getReceivedHeaders();
+                op.close();
                 return received;
             }
             finally
@@ -329,7 +329,7 @@ namespace com.sun.kvem.jsr082.obex
 
         public virtual javax.microedition.io.Connection acceptAndOpen(javax.obex.ServerRequestHandler handler)
         {
-            return acceptAndOpen(handler, (javax.obex.Authenticator)null);
+            return acceptAndOpen(handler, null);
         }
 
         public virtual void close()
@@ -484,7 +484,7 @@ namespace com.sun.kvem.jsr082.impl.bluetooth
                     errorCode = 3;
                     // Unlike the server side, the requested flag is passed through, so forced
                     // encryption alone passes false here.
-                    success = remoteDevice.encrypt((javax.microedition.io.Connection)this, encrypt);
+                    success = remoteDevice.encrypt(this, encrypt);
                 }
             }
             data[0] = (byte)(success ? 0 : errorCode);
@@ -516,7 +516,7 @@ namespace com.sun.kvem.jsr082.impl.bluetooth
                 if (success)
                 {
                     errorCode = 1;
-                    success = remoteDevice.authorize((javax.microedition.io.Connection)this);
+                    success = remoteDevice.authorize(this);
                     // Authorization always turns on authentication, so an authorized server
                     // connection is also authenticated.
                     authenticate = true;
@@ -535,7 +535,7 @@ namespace com.sun.kvem.jsr082.impl.bluetooth
                 if (success)
                 {
                     errorCode = 3;
-                    success = remoteDevice.encrypt((javax.microedition.io.Connection)this, true);
+                    success = remoteDevice.encrypt(this, true);
                 }
             }
             // The server writes its own result before reading the client's, which matches the

@@ -69,9 +69,9 @@ internal sealed class SecurityListener : java.lang.Object, java.lang.Runnable
 	 */
 	private  void processRequest()
 	{
-		string str = readBTAddress(conn);
-		com.sun.kvem.jsr082.bluetooth.DiscoveryAgentImpl daNative = control.getDiscoveryAgent();
-		com.sun.kvem.jsr082.bluetooth.RemoteDeviceImpl rdi = daNative.getRemoteDevice(str);
+		string address = readBTAddress(conn);
+		com.sun.kvem.jsr082.bluetooth.DiscoveryAgentImpl agent = control.getDiscoveryAgent();
+		com.sun.kvem.jsr082.bluetooth.RemoteDeviceImpl rdi = agent.getRemoteDevice(address);
 		byte[] requestBytes = new byte[2];
 		int returnValue = 0;
 		if (conn.read(requestBytes) != 2)
@@ -82,15 +82,15 @@ internal sealed class SecurityListener : java.lang.Object, java.lang.Runnable
 		byte[] response = new byte[1];
 		try
 		{
-			switch ((sbyte) requestBytes[0])
+			switch (requestBytes[0])
 			{
-			case 1:
+			case ENCRYPT:
 				returnValue = ((!processCmdEncrypt(rdi, wantNotifications == 1)) ? 0 : 1);
 				break;
-			case 2:
+			case AUTHENTICATE:
 				returnValue = ((!processCmdAuthenticate(rdi)) ? 0 : 1);
 				break;
-			case 3:
+			case FORCE_MASTER:
 				returnValue = ((!processCmdForceMaster(rdi)) ? 0 : 1);
 				break;
 			default:
@@ -101,43 +101,33 @@ internal sealed class SecurityListener : java.lang.Object, java.lang.Runnable
 		}
 		catch (javax.bluetooth.BluetoothStateException)
 		{
-			response[0] = 4;
+			response[0] = ERROR;
 		}
 		conn.write(response);
 	}
 	
 	private  bool processCmdEncrypt(com.sun.kvem.jsr082.bluetooth.RemoteDeviceImpl rdi, bool wantNotifications)
 	{
-		int num;
-		if (wantNotifications)
-		{
-			num = 1;
-		}
-		else
-		{
-			num = 0;
-		}
-		SecurityState security = SecurityState.getSecurityState(rdi);
-		return security.remoteRequestForEncrypt(num == 1);
+		return SecurityState.getSecurityState(rdi).remoteRequestForEncrypt(wantNotifications);
 	}
 	
 	private  bool processCmdAuthenticate(com.sun.kvem.jsr082.bluetooth.RemoteDeviceImpl rdi)
 	{
 		byte[] buff = new byte[4];
 		conn.read(buff);
-		int num = (int)buff[0] << 24;
-		num |= (int)buff[1] << 16;
-		num |= (int)buff[2] << 8;
-		num |= (int)buff[3];
-		if (num < 0)
+		int pinLength = buff[0] << 24;
+		pinLength |= buff[1] << 16;
+		pinLength |= buff[2] << 8;
+		pinLength |= buff[3];
+		if (pinLength < 0)
 		{
 			throw new java.io.IOException("security parameters error 4");
 		}
 		System.IO.MemoryStream pinStream = new System.IO.MemoryStream();
-		byte[] chunk = new byte[Math.Min(num, 256)];
-		while (pinStream.Length < num)
+		byte[] chunk = new byte[Math.Min(pinLength, 256)];
+		while (pinStream.Length < pinLength)
 		{
-			int len = (int) Math.Min(chunk.Length, num - pinStream.Length);
+			int len = (int) Math.Min(chunk.Length, pinLength - pinStream.Length);
 			byte[] part = (len == chunk.Length) ? chunk : new byte[len];
 			int count = conn.read(part);
 			if (count <= 0)
@@ -146,9 +136,7 @@ internal sealed class SecurityListener : java.lang.Object, java.lang.Runnable
 			}
 			pinStream.Write(part, 0, count);
 		}
-		byte[] pinCode = pinStream.ToArray();
-		SecurityState security = SecurityState.getSecurityState(rdi);
-		return security.remoteRequestForAuthenticate(pinCode);
+		return SecurityState.getSecurityState(rdi).remoteRequestForAuthenticate(pinStream.ToArray());
 	}
 	
 	private  bool processCmdForceMaster(com.sun.kvem.jsr082.bluetooth.RemoteDeviceImpl rdi)
@@ -215,20 +203,11 @@ internal sealed class SecurityListener : java.lang.Object, java.lang.Runnable
 	
 	static internal bool sendCommand(com.sun.kvem.jsr082.bluetooth.RemoteDeviceImpl rdi, int cmd, bool wantNotifications)
 	{
-		int num;
-		if (wantNotifications)
-		{
-			num = 1;
-		}
-		else
-		{
-			num = 0;
-		}
 		com.sun.kvem.jsr082.impl.io.JSR082Connection conn = createSecurityConnection(rdi);
 		try
 		{
 			byte[] bytes;
-			if (cmd == 2)
+			if (cmd == AUTHENTICATE)
 			{
 				byte[] newPin = control.getDevicePinCode();
 				if (newPin == null)
@@ -237,7 +216,7 @@ internal sealed class SecurityListener : java.lang.Object, java.lang.Runnable
 				}
 				bytes = new byte[6 + newPin.Length];
 				bytes[0] = (byte) cmd;
-				bytes[1] = (byte) ((num == 0) ? 0 : 1);
+				bytes[1] = (byte) (wantNotifications ? 1 : 0);
 				bytes[2] = (byte) (newPin.Length >> 24);
 				bytes[3] = (byte) (newPin.Length >> 16 & 255);
 				bytes[4] = (byte) (newPin.Length >> 8 & 255);
@@ -248,16 +227,16 @@ internal sealed class SecurityListener : java.lang.Object, java.lang.Runnable
 			{
 				bytes = new byte[2];
 				bytes[0] = (byte) cmd;
-				bytes[1] = (byte) ((num == 0) ? 0 : 1);
+				bytes[1] = (byte) (wantNotifications ? 1 : 0);
 			}
 			conn.write(bytes);
 			byte[] response = new byte[1];
 			conn.read(response);
-			if ((sbyte)response[0] == 4)
+			if (response[0] == ERROR)
 			{
 				throw new BluetoothStateException("request ignored");
 			}
-			return (sbyte)response[0] != 0;
+			return response[0] != 0;
 		}
 		catch (BluetoothStateException)
 		{

@@ -23,9 +23,9 @@ namespace com.sun.kvem.jsr082.impl.bluetooth
 
 		private int @lock;
 
-		private bool bml;
+		private bool encrypted;
 
-		private bool bmm;
+		private bool authenticated;
 
 		private int encryptedConn;
 
@@ -56,14 +56,14 @@ namespace com.sun.kvem.jsr082.impl.bluetooth
 			global::System.Threading.Monitor.Enter(@class);
 			try
 			{
-				global::com.sun.kvem.jsr082.impl.bluetooth.SecurityState s = (global::com.sun.kvem.jsr082.impl.bluetooth.SecurityState) global::com.sun.kvem.jsr082.impl.bluetooth.SecurityState.table.get(dev);
-				if (s == null)
+				global::com.sun.kvem.jsr082.impl.bluetooth.SecurityState state = (global::com.sun.kvem.jsr082.impl.bluetooth.SecurityState) global::com.sun.kvem.jsr082.impl.bluetooth.SecurityState.table.get(dev);
+				if (state == null)
 				{
-					s = new global::com.sun.kvem.jsr082.impl.bluetooth.SecurityState(dev);
-					global::com.sun.kvem.jsr082.impl.bluetooth.SecurityState.table.put(dev, s);
+					state = new global::com.sun.kvem.jsr082.impl.bluetooth.SecurityState(dev);
+					global::com.sun.kvem.jsr082.impl.bluetooth.SecurityState.table.put(dev, state);
 				}
 
-				return s;
+				return state;
 			}
 			finally
 			{
@@ -78,7 +78,7 @@ namespace com.sun.kvem.jsr082.impl.bluetooth
 			{
 				// Returns once no request holds the lock, or once a local request is queued behind
 				// it.
-				if (this.@lock == 0 || this.waitingRequests != 0)
+				if (this.@lock == STATE_IDLE || this.waitingRequests != 0)
 				{
 					break;
 				}
@@ -122,7 +122,7 @@ namespace com.sun.kvem.jsr082.impl.bluetooth
 				bool ret;
 				try
 				{
-					ret = SecurityListener.sendCommand(this.remoteDevice, 3, true);
+					ret = SecurityListener.sendCommand(this.remoteDevice, SecurityListener.FORCE_MASTER, true);
 				}
 				catch (global::javax.bluetooth.BluetoothStateException)
 				{
@@ -179,7 +179,7 @@ namespace com.sun.kvem.jsr082.impl.bluetooth
 				try
 				{
 					this.startRequest();
-					before = this.bml;
+					before = this.encrypted;
 					encryptedConnCount = this.encryptedConn;
 				}
 				finally
@@ -200,11 +200,11 @@ namespace com.sun.kvem.jsr082.impl.bluetooth
 				}
 				else
 				{
-					encryptedConnCount += -1;
+					encryptedConnCount--;
 				}
 
-				// If the link-level encrypted flag (bml) already matches whether any connection
-				// stays encrypted, no remote exchange is needed. For example, with bml true and 2
+				// If the link-level encrypted flag already matches whether any connection
+				// stays encrypted, no remote exchange is needed. For example, with the flag true and 2
 				// encrypted connections, encrypting a third gives 3, which is nonzero, so no
 				// command is sent.
 				if (before == (encryptedConnCount != 0))
@@ -232,7 +232,7 @@ namespace com.sun.kvem.jsr082.impl.bluetooth
 				bool ret;
 				try
 				{
-					ret = SecurityListener.sendCommand(this.remoteDevice, 1, enc);
+					ret = SecurityListener.sendCommand(this.remoteDevice, SecurityListener.ENCRYPT, enc);
 				}
 				catch (global::javax.bluetooth.BluetoothStateException)
 				{
@@ -255,7 +255,7 @@ namespace com.sun.kvem.jsr082.impl.bluetooth
 						if (this.endRequest())
 						{
 							this.encryptedConn = encryptedConnCount;
-							this.bml = ret;
+							this.encrypted = ret;
 							return true;
 						}
 
@@ -275,7 +275,7 @@ namespace com.sun.kvem.jsr082.impl.bluetooth
 						{
 							// The remote side refused. A failed enable leaves the connection
 							// unencrypted. A refused disable still counts this connection as
-							// decrypted, while bml stays unchanged.
+							// decrypted, while the link flag stays unchanged.
 							if (enc)
 							{
 								conn.setEncrypted(false);
@@ -315,7 +315,7 @@ namespace com.sun.kvem.jsr082.impl.bluetooth
 				try
 				{
 					this.startRequest();
-					before = this.bmm;
+					before = this.authenticated;
 				}
 				finally
 				{
@@ -331,7 +331,7 @@ namespace com.sun.kvem.jsr082.impl.bluetooth
 				bool ret;
 				try
 				{
-					ret = SecurityListener.sendCommand(this.remoteDevice, 2, true);
+					ret = SecurityListener.sendCommand(this.remoteDevice, SecurityListener.AUTHENTICATE, true);
 				}
 				catch (global::javax.bluetooth.BluetoothStateException)
 				{
@@ -349,8 +349,8 @@ namespace com.sun.kvem.jsr082.impl.bluetooth
 				{
 					if (this.endRequest())
 					{
-						this.bmm = ret;
-						return this.bmm;
+						this.authenticated = ret;
+						return this.authenticated;
 					}
 				}
 				finally
@@ -367,12 +367,12 @@ namespace com.sun.kvem.jsr082.impl.bluetooth
 
 		public bool isEncrypted()
 		{
-			return this.bml;
+			return this.encrypted;
 		}
 
 		public bool isAuthenticated()
 		{
-			return this.bmm;
+			return this.authenticated;
 		}
 
 		public void removeConnection(global::com.sun.kvem.jsr082.bluetooth.BluetoothConnection conn)
@@ -382,20 +382,20 @@ namespace com.sun.kvem.jsr082.impl.bluetooth
 
 		internal SecurityState(global::com.sun.kvem.jsr082.bluetooth.RemoteDeviceImpl dev)
 		{
-			string str;
+			string localAddress;
 			try
 			{
-				str = global::javax.bluetooth.LocalDevice.getLocalDevice().getBluetoothAddress();
+				localAddress = global::javax.bluetooth.LocalDevice.getLocalDevice().getBluetoothAddress();
 			}
 			catch (global::javax.bluetooth.BluetoothStateException)
 			{
-				str = "";
+				localAddress = "";
 			}
 
 			string bluetoothAddress = dev.getBluetoothAddress();
 			// Ordinal string comparison of addresses decides master. If the local address is
 			// unavailable, the empty string sorts lowest, so this side is never master.
-			this.master = global::java.lang.String.instancehelper_compareTo(str, bluetoothAddress) > 0;
+			this.master = global::java.lang.String.instancehelper_compareTo(localAddress, bluetoothAddress) > 0;
 			this.remoteDevice = dev;
 			this.control = global::com.sun.kvem.jsr082.impl.bluetooth.BluetoothController.getInstance();
 		}
@@ -406,7 +406,7 @@ namespace com.sun.kvem.jsr082.impl.bluetooth
 			if (this.resetRequest())
 			{
 				// Once authenticated, the state stays authenticated. A later PIN is not checked.
-				if (this.bmm)
+				if (this.authenticated)
 				{
 					return true;
 				}
@@ -420,13 +420,13 @@ namespace com.sun.kvem.jsr082.impl.bluetooth
 
 				for (int i = 0; i < localPinKey.Length; i++)
 				{
-					if ((sbyte) localPinKey[i] != (sbyte) pinKey[i])
+					if (localPinKey[i] != pinKey[i])
 					{
 						return false;
 					}
 				}
 
-				this.bmm = true;
+				this.authenticated = true;
 				return true;
 			}
 
@@ -442,7 +442,7 @@ namespace com.sun.kvem.jsr082.impl.bluetooth
 			this.waitingRequests++;
 			while (true)
 			{
-				if (this.@lock == 0)
+				if (this.@lock == STATE_IDLE)
 				{
 					break;
 				}
@@ -458,7 +458,7 @@ namespace com.sun.kvem.jsr082.impl.bluetooth
 
 			// Lock 0 means idle and 1 means a local request is active. The lock is held across the
 			// remote command, outside the monitor, until endRequest.
-			this.@lock = 1;
+			this.@lock = STATE_REQUEST;
 			this.waitingRequests--;
 			global::com.sun.kvem.jsr082.impl.bluetooth.SecurityState.msg("startRequest(): started");
 		}
@@ -469,14 +469,14 @@ namespace com.sun.kvem.jsr082.impl.bluetooth
 			global::com.sun.kvem.jsr082.impl.bluetooth.SecurityState.msg("endRequest()");
 			// Lock value 2 means a remote request preempted this one. Returning false tells the
 			// caller its result is stale and it must retry from startRequest.
-			if (this.@lock == 2)
+			if (this.@lock == STATE_REQUEST_FAILED)
 			{
-				this.@lock = 0;
+				this.@lock = STATE_IDLE;
 				global::com.sun.kvem.jsr082.impl.bluetooth.SecurityState.msg("endRequest(): false");
 				return false;
 			}
 
-			this.@lock = 0;
+			this.@lock = STATE_IDLE;
 			this.notifyAll();
 			global::com.sun.kvem.jsr082.impl.bluetooth.SecurityState.msg("endRequest(): true");
 			return true;
@@ -500,8 +500,8 @@ namespace com.sun.kvem.jsr082.impl.bluetooth
 			{
 				// Encryption stays on unless forced off. It also turns off when the remote asks to
 				// disable, encryption is not forced, and no local connection is encrypted.
-				this.bml = !(this.control.forceNoEncrypt || (!enc && !this.control.forceEncrypt && this.encryptedConn == 0));
-				return this.bml;
+				this.encrypted = !(this.control.forceNoEncrypt || (!enc && !this.control.forceEncrypt && this.encryptedConn == 0));
+				return this.encrypted;
 			}
 
 			throw new global::javax.bluetooth.BluetoothStateException("request ignored");
@@ -516,7 +516,7 @@ namespace com.sun.kvem.jsr082.impl.bluetooth
 			// after one wait. The caller then throws "request ignored".
 			if (this.master)
 			{
-				if (this.@lock == 0)
+				if (this.@lock == STATE_IDLE)
 				{
 					global::com.sun.kvem.jsr082.impl.bluetooth.SecurityState.msg("resetRequest(): true");
 					return true;
@@ -536,9 +536,9 @@ namespace com.sun.kvem.jsr082.impl.bluetooth
 
 			// Non-master side: an in-flight local request (lock 1) is marked preempted (2), so its
 			// endRequest returns false and it retries. The remote request is accepted either way.
-			if (this.@lock == 1)
+			if (this.@lock == STATE_REQUEST)
 			{
-				this.@lock = 2;
+				this.@lock = STATE_REQUEST_FAILED;
 				this.notifyAll();
 			}
 
