@@ -35,19 +35,18 @@ namespace javax.microedition.location
 			// (EXTENSION..PHONE_NUMBER).
 			if (field < 1 || field > data.Length)
 			{
-				String text = "Unsuported field attribute value: " + field;
-				throw new java.lang.IllegalArgumentException(text);
+				throw new java.lang.IllegalArgumentException("Unsuported field attribute value: " + field);
 			}
 		}
 
 		public AddressInfo()
 		{
-			data = new String[17];
+			data = new String[DATA_SIZE];
 		}
 
 		internal AddressInfo(String[] data)
 		{
-			this.data = new String[17];
+			this.data = new String[DATA_SIZE];
 			// The given array replaces the fresh one and is shared with the caller, so its length
 			// sets the accepted field range.
 			this.data = data;

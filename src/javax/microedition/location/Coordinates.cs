@@ -30,8 +30,7 @@ namespace javax.microedition.location
 			// checkRange includes 180, so it is rejected here to make the range [-180, 180).
 			if (longitude == 180d)
 			{
-				String text = new java.lang.StringBuffer().append("Longtitude out of range [-180.0, 180): ").append(longitude).toString();
-				throw new java.lang.IllegalArgumentException(text);
+				throw new java.lang.IllegalArgumentException(new java.lang.StringBuffer().append("Longtitude out of range [-180.0, 180): ").append(longitude).toString());
 			}
 			this.longitude = longitude;
 		}
@@ -40,7 +39,7 @@ namespace javax.microedition.location
 		{
 			setLatitude(latitude);
 			setLongitude(longitude);
-			this.altitude = (float)altitude;
+			this.altitude = altitude;
 		}
 
 		public virtual double getLatitude()
@@ -60,7 +59,7 @@ namespace javax.microedition.location
 
 		public virtual void setAltitude(float altitude)
 		{
-			this.altitude = (float)altitude;
+			this.altitude = altitude;
 		}
 
 		/// <summary>
@@ -71,119 +70,106 @@ namespace javax.microedition.location
 		{
 			// Seconds default to 0 so a two-part "D:MM" string is valid; minutes stay NaN to catch
 			// a missing part.
-			double[] array = new double[3] { Double.NaN, Double.NaN, 0d };
+			double[] values = new double[3] { Double.NaN, Double.NaN, 0d };
 			try
 			{
 				// Rejects leading zeros such as "05:30", while "0:30" is allowed.
 				if (coordinate.StartsWith("0") && !coordinate.StartsWith("0:"))
 				{
-					String text = "A coordinate cannot start with a 0 with two digits";
-					throw new java.lang.IllegalArgumentException(text);
+					throw new java.lang.IllegalArgumentException("A coordinate cannot start with a 0 with two digits");
 				}
 				if (coordinate.IndexOf('+') >= 0)
 				{
-					String text = "A coordinate cannot contain '+'";
-					throw new java.lang.IllegalArgumentException(text);
+					throw new java.lang.IllegalArgumentException("A coordinate cannot contain '+'");
 				}
-				int num = -1;
-				int num2 = 0;
+				int colon = -1;
+				int part = 0;
 				do
 				{
-					int num3 = num + 1;
-					num = coordinate.IndexOf(':', num3);
-					String text2 = coordinate.Substring(num3, ((num > -1) ? num : coordinate.Length) - num3);
-					array[num2] = (double)java.lang.Double.parseDouble(text2);
+					int start = colon + 1;
+					colon = coordinate.IndexOf(':', start);
+					String field = coordinate.Substring(start, ((colon > -1) ? colon : coordinate.Length) - start);
+					values[part] = java.lang.Double.parseDouble(field);
 					// Every part but the last must be a whole number.
-					if (num > -1 && (double)ByteCodeHelper.d2l(array[num2]) != array[num2])
+					if (colon > -1 && ByteCodeHelper.d2l(values[part]) != values[part])
 					{
-						String text = "Only the last coordinate may be a fraction: " + coordinate;
-						throw new java.lang.IllegalArgumentException(text);
+						throw new java.lang.IllegalArgumentException("Only the last coordinate may be a fraction: " + coordinate);
 					}
-					if (num2 > 0)
+					if (part > 0)
 					{
-						if (num2 == 1 && text2.Length < 2)
+						if (part == 1 && field.Length < 2)
 						{
-							String text = "2";
-							throw new java.lang.IllegalArgumentException(text);
+							throw new java.lang.IllegalArgumentException("2");
 						}
 						// Minutes may have up to 5 decimals and seconds up to 3, and each needs
 						// two integer digits before the point.
-						int num4 = text2.IndexOf('.');
-						if (num4 > -1)
+						int point = field.IndexOf('.');
+						if (point > -1)
 						{
-							if (num4 < 2 || text2.Length < 2)
+							if (point < 2 || field.Length < 2)
 							{
-								String text = "3";
-								throw new java.lang.IllegalArgumentException(text);
+								throw new java.lang.IllegalArgumentException("3");
 							}
-							if (num2 != 2)
+							if (part != 2)
 							{
-								if (text2.Length - num4 > 6)
+								if (field.Length - point > 6)
 								{
-									String text = "4";
-									throw new java.lang.IllegalArgumentException(text);
+									throw new java.lang.IllegalArgumentException("4");
 								}
 							}
-							else if (text2.Length - num4 > 4)
+							else if (field.Length - point > 4)
 							{
-								String text = "5";
-								throw new java.lang.IllegalArgumentException(text);
+								throw new java.lang.IllegalArgumentException("5");
 							}
 						}
-						else if (text2.Length != 2)
+						else if (field.Length != 2)
 						{
-							String text = "Seconds must be 2 digits.";
-							throw new java.lang.IllegalArgumentException(text);
+							throw new java.lang.IllegalArgumentException("Seconds must be 2 digits.");
 						}
 					}
-					if (text2.EndsWith("."))
+					if (field.EndsWith("."))
 					{
-						String text = "6";
-						throw new java.lang.IllegalArgumentException(text);
+						throw new java.lang.IllegalArgumentException("6");
 					}
-					num2++;
+					part++;
 				}
-				while (num > -1);
+				while (colon > -1);
 				// -180 is allowed only with zero minutes and seconds; other degrees must lie in
 				// [-179, 179].
-				if ((double)array[0] != -180d)
+				if (values[0] != -180d)
 				{
-					Util.checkRange(array[0], -179d, 179d, "Degrees out of range [-179.0, 179]: ");
-					Util.checkRange(array[1], 0d, 60d, "Minutes out of range [0, 59]: ");
-					Util.checkRange(array[2], 0d, 60d, "Seconds out of range [0, 59]: ");
-					if ((double)array[1] == 60d)
+					Util.checkRange(values[0], -179d, 179d, "Degrees out of range [-179.0, 179]: ");
+					Util.checkRange(values[1], 0d, 60d, "Minutes out of range [0, 59]: ");
+					Util.checkRange(values[2], 0d, 60d, "Seconds out of range [0, 59]: ");
+					if (values[1] == 60d)
 					{
-						String text = "Minutes out of range [0, 59]: 60";
-						throw new java.lang.IllegalArgumentException(text);
+						throw new java.lang.IllegalArgumentException("Minutes out of range [0, 59]: 60");
 					}
-					if ((double)array[2] == 60d)
+					if (values[2] == 60d)
 					{
-						String text = "Seconds out of range [0, 59]: 60";
-						throw new java.lang.IllegalArgumentException(text);
+						throw new java.lang.IllegalArgumentException("Seconds out of range [0, 59]: 60");
 					}
-					if (Double.IsNaN(array[1]))
+					if (Double.IsNaN(values[1]))
 					{
-						String text = "7";
-						throw new java.lang.IllegalArgumentException(text);
+						throw new java.lang.IllegalArgumentException("7");
 					}
 				}
-				else if ((double)array[1] != 0d || (double)array[2] != 0d)
+				else if (values[1] != 0d || values[2] != 0d)
 				{
-					String text = "8";
-					throw new java.lang.IllegalArgumentException(text);
+					throw new java.lang.IllegalArgumentException("8");
 				}
-				double num5 = array[0];
+				double degrees = values[0];
 				// For negative input the minutes and seconds move the value further from zero, so
 				// the sign applies to the whole value.
 				if (!coordinate.StartsWith("-"))
 				{
-					num5 += array[1] / 60d + array[2] / 3600d;
+					degrees += values[1] / 60d + values[2] / 3600d;
 				}
 				else
 				{
-					num5 -= array[1] / 60d + array[2] / 3600d;
+					degrees -= values[1] / 60d + values[2] / 3600d;
 				}
-				return num5;
+				return degrees;
 			}
 			catch (Exception ex)
 			{
@@ -200,8 +186,7 @@ namespace javax.microedition.location
 					throw;
 				}
 				exception.printStackTrace();
-				String text = "9";
-				throw new java.lang.IllegalArgumentException(text);
+				throw new java.lang.IllegalArgumentException("9");
 			}
 		}
 
@@ -211,70 +196,68 @@ namespace javax.microedition.location
 		/// </summary>
 		public static String convert(double coordinate, int outputType)
 		{
-			if ((double)coordinate == 180d || Double.IsNaN(coordinate))
+			if (coordinate == 180d || Double.IsNaN(coordinate))
 			{
-				String text = "Coordinate out of range";
-				throw new java.lang.IllegalArgumentException(text);
+				throw new java.lang.IllegalArgumentException("Coordinate out of range");
 			}
 			Util.checkRange(coordinate, -180d, 180d, "Degrees out of range [-180.0, 180]: ");
 			java.lang.StringBuffer stringBuffer = new java.lang.StringBuffer();
 			// The sign is written first and the absolute value is formatted, so -0.5 prints
 			// "-0:30...".
-			if ((double)coordinate < 0d)
+			if (coordinate < 0d)
 			{
 				stringBuffer.append("-");
 			}
 			coordinate = java.lang.Math.abs(coordinate);
-			int num = ByteCodeHelper.d2i(coordinate);
-			stringBuffer.append(num);
+			int degrees = ByteCodeHelper.d2i(coordinate);
+			stringBuffer.append(degrees);
 			stringBuffer.append(":");
-			double num2 = (coordinate - (double)num) * 60d;
-			if (outputType == 1)
+			double minutes = (coordinate - degrees) * 60d;
+			if (outputType == DD_MM_SS)
 			{
-				int num3 = ByteCodeHelper.d2i(num2);
-				if (num3 < 10)
+				int wholeMinutes = ByteCodeHelper.d2i(minutes);
+				if (wholeMinutes < 10)
 				{
 					stringBuffer.append("0");
 				}
-				stringBuffer.append(num3);
+				stringBuffer.append(wholeMinutes);
 				stringBuffer.append(":");
-				double num4 = (num2 - (double)num3) * 60d;
+				double seconds = (minutes - wholeMinutes) * 60d;
 				// Seconds are rounded to 3 decimals; a value that rounds up to 60 is capped at
 				// "59.999" so no carry to minutes is needed.
-				double num5 = (double)ByteCodeHelper.d2i(global::java.lang.Math.floor(1000d * num4 + 0.5)) / 1000d;
-				if (num5 < 10d)
+				double roundedSeconds = ByteCodeHelper.d2i(global::java.lang.Math.floor(1000d * seconds + 0.5)) / 1000d;
+				if (roundedSeconds < 10d)
 				{
 					stringBuffer.append("0");
 				}
-				if (num5 >= 60d)
+				if (roundedSeconds >= 60d)
 				{
 					stringBuffer.append("59.999");
 				}
 				else
 				{
-					stringBuffer.append(num5);
+					stringBuffer.append(roundedSeconds);
 				}
 			}
 			else
 			{
-				if (outputType != 2)
+				if (outputType != DD_MM)
 				{
-					String text = "outputType must be either DD_MM or DD_MM_SS, instead we got: " + outputType;
-					throw new java.lang.IllegalArgumentException(text);
+					throw new java.lang.IllegalArgumentException("outputType must be either DD_MM or DD_MM_SS, instead we got: " + outputType);
 				}
 				// Minutes are rounded to 5 decimals and capped at "59.99999" for the same reason.
-				double num6 = (double)ByteCodeHelper.d2i(global::java.lang.Math.floor(100000d * num2 + 0.5)) / 100000d;
-				if (num6 < 10d)
+				double roundedMinutes = ByteCodeHelper.d2i(global::java.lang.Math.floor(100000d * minutes + 0.5)) / 100000d;
+				if (roundedMinutes < 10d)
 				{
 					stringBuffer.append("0");
 				}
-				if (num6 >= 60d)
+				if (roundedMinutes >= 60d)
 				{
 					stringBuffer.append("59.99999");
 				}
 				else
 				{
-					stringBuffer.append(num6);
+					stringBuffer.append(roundedMinutes);
 				}
 			}
 			return stringBuffer.ToString();

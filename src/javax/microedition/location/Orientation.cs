@@ -58,8 +58,7 @@ namespace javax.microedition.location
             {
                 return global::com.sun.kvem.location.PortingLayer.getInstance().getOrientation();
             }
-            string message = "Orientation retrieval not supported";
-            throw new global::javax.microedition.location.LocationException(message);
+            throw new global::javax.microedition.location.LocationException("Orientation retrieval not supported");
         }
     }
 }

@@ -12,13 +12,11 @@ namespace javax.microedition.location
 		{
 			if (value < min || value > max)
 			{
-				String text = new java.lang.StringBuffer().append(message).append(value).toString();
-				throw new java.lang.IllegalArgumentException(text);
+				throw new java.lang.IllegalArgumentException(new java.lang.StringBuffer().append(message).append(value).toString());
 			}
 			if (java.lang.Double.isNaN(value))
 			{
-				String text = message + "NaN";
-				throw new java.lang.IllegalArgumentException(text);
+				throw new java.lang.IllegalArgumentException(message + "NaN");
 			}
 		}
 

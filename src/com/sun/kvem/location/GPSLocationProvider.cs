@@ -81,14 +81,12 @@ namespace com.sun.kvem.location
 			// Only -1 (use the default) or a positive number of seconds is accepted.
 			if (timeout == 0 || timeout < -1)
 			{
-				string str = new java.lang.StringBuffer().append("Timeout must be larger than 0, it is: ").append(timeout).toString();
-				throw new java.lang.IllegalArgumentException(str);
+				throw new java.lang.IllegalArgumentException(new java.lang.StringBuffer().append("Timeout must be larger than 0, it is: ").append(timeout).toString());
 			}
 			// State 3 is treated as out of service and fails before any polling.
 			if (getState() == 3)
 			{
-				string str2 = "Provider is out of service";
-				throw new LocationException(str2);
+				throw new LocationException("Provider is out of service");
 			}
 			if (timeout == -1)
 			{
@@ -127,8 +125,7 @@ namespace com.sun.kvem.location
 			}
 			if (location == null)
 			{
-				string str3 = "Could not retrieve location";
-				throw new LocationException(str3);
+				throw new LocationException("Could not retrieve location");
 			}
 			return location;
 		}

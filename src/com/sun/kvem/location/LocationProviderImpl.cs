@@ -76,8 +76,7 @@ namespace com.sun.kvem.location
             // examined.
             if (outOfServiceCount == providers.Length)
             {
-                string message = "All providers are out of service";
-                throw new global::javax.microedition.location.LocationException(message);
+                throw new global::javax.microedition.location.LocationException("All providers are out of service");
             }
             // Instance is reset on every call, so a failed match returns null rather than an
             // earlier provider. Slot 0 is preferred over slot 1, and a provider found only in slot

@@ -19,8 +19,7 @@ namespace com.sun.kvem.jsr082.bluetooth
 		{
 			if (conn == null)
 			{
-				String text = "null connection";
-				throw new java.lang.NullPointerException(text);
+				throw new java.lang.NullPointerException("null connection");
 			}
 			// Also accepts an OBEX stream, which resolves to its Bluetooth transport.
 			BluetoothConnection bluetoothConnection = RemoteDeviceImpl.getBluetoothConnection(conn);
@@ -40,8 +39,7 @@ namespace com.sun.kvem.jsr082.bluetooth
 			// Encryption is only applied to a connection whose remote end is this device.
 			if (!base.equals((object)remoteDevice))
 			{
-				String text = "connection to other device";
-				throw new java.lang.IllegalArgumentException(text);
+				throw new java.lang.IllegalArgumentException("connection to other device");
 			}
 			return bcc.encrypt((RemoteDeviceImpl)this, bluetoothConnection, (num != 0) ? true : false);
 		}
@@ -52,13 +50,11 @@ namespace com.sun.kvem.jsr082.bluetooth
 			RemoteDeviceImpl remoteDevice = bluetoothConnection.getRemoteDevice();
 			if (!base.equals((object)remoteDevice))
 			{
-				String text = "connection to other device";
-				throw new java.lang.IllegalArgumentException(text);
+				throw new java.lang.IllegalArgumentException("connection to other device");
 			}
 			if (!bluetoothConnection.isServerSide())
 			{
-				String text = "not server side";
-				throw new java.lang.IllegalArgumentException(text);
+				throw new java.lang.IllegalArgumentException("not server side");
 			}
 			// Locking on the caller's connection makes the authorized check and setAuthorized one
 			// step, so concurrent calls on one connection don't prompt twice.
@@ -100,17 +96,14 @@ namespace com.sun.kvem.jsr082.bluetooth
 				{
 					if (conn == null)
 					{
-						String text = "null connection";
-						throw new java.lang.NullPointerException(text);
+						throw new java.lang.NullPointerException("null connection");
 					}
-					String text2 = "not bluetooth connection";
-					throw new java.lang.IllegalArgumentException(text2);
+					throw new java.lang.IllegalArgumentException("not bluetooth connection");
 				}
 				Connection transport = ((ObexPacketStream)conn).getTransport();
 				if (!(transport is BluetoothConnection))
 				{
-					String text = "not bluetooth connection";
-					throw new java.lang.IllegalArgumentException(text);
+					throw new java.lang.IllegalArgumentException("not bluetooth connection");
 				}
 				return (BluetoothConnection)transport;
 			}
@@ -158,8 +151,7 @@ namespace com.sun.kvem.jsr082.bluetooth
 			}
 			if (!base.equals((object)remoteDevice))
 			{
-				String text = "connection to other device";
-				throw new java.lang.IllegalArgumentException(text);
+				throw new java.lang.IllegalArgumentException("connection to other device");
 			}
 			return bluetoothConnection.isAuthorized();
 		}

@@ -36,27 +36,24 @@ namespace com.sun.midp.io.j2me.btspp
                         // stay usable until they are closed themselves.
                         if (isClosed)
                         {
-                                string text = "connection closed";
-                                throw new IOException(text);
+                                throw new IOException("connection closed");
                         }
                         // Bit 1 of mode grants reading. A write-only connection is refused here
                         // rather than failing later on the first read.
                         if ((mode & 1) == 0)
                         {
-                                string text2 = "permission denied";
-                                throw new IOException(text2);
+                                throw new IOException("permission denied");
                         }
-                        JSR082Connection jSR082Connection;
+                        JSR082Connection monitor;
                         // Holds the same monitor as close() and the stream close methods, so the
                         // flag test and the counter change cannot interleave with a concurrent
                         // close.
-                        Monitor.Enter((object)(jSR082Connection = conn));
+                        Monitor.Enter(monitor = conn);
                         try
                         {
                                 if (isOpened)
                                 {
-                                        string text3 = "no more input streams";
-                                        throw new IOException(text3);
+                                        throw new IOException("no more input streams");
                                 }
                                 // Both updates happen under the lock before the stream exists. If
                                 // the first check throws, the counter stays unchanged.
@@ -67,7 +64,7 @@ namespace com.sun.midp.io.j2me.btspp
                         }
                         finally
                         {
-                                Monitor.Exit((object)jSR082Connection);
+                                Monitor.Exit(monitor);
                         }
                         // The stream is created outside the lock. It does no work until its first
                         // read, which waits for the security exchange.
@@ -81,33 +78,30 @@ namespace com.sun.midp.io.j2me.btspp
                 {
                         if (isClosed)
                         {
-                                string text = "connection closed";
-                                throw new IOException(text);
+                                throw new IOException("connection closed");
                         }
                         // Bit 2 of mode grants writing. A read-only connection is refused before
                         // any stream is counted.
                         if ((mode & 2) == 0)
                         {
-                                string text2 = "permission denied";
-                                throw new IOException(text2);
+                                throw new IOException("permission denied");
                         }
-                        JSR082Connection jSR082Connection;
+                        JSR082Connection monitor;
                         // Same monitor as the close paths, so the flag and the counter stay
                         // consistent with a concurrent close.
-                        Monitor.Enter((object)(jSR082Connection = conn));
+                        Monitor.Enter(monitor = conn);
                         try
                         {
                                 if (osOpened)
                                 {
-                                        string text3 = "no more output streams";
-                                        throw new IOException(text3);
+                                        throw new IOException("no more output streams");
                                 }
                                 osOpened = true;
                                 objects++;
                         }
                         finally
                         {
-                                Monitor.Exit((object)jSR082Connection);
+                                Monitor.Exit(monitor);
                         }
                         return new SPPOutputStream(this);
                 }
@@ -207,64 +201,64 @@ namespace com.sun.midp.io.j2me.btspp
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTableAttribute(27)]
-                internal static void accessWaitSecurityExchangeInput(BTSPPConnection bTSPPConnection)
+                internal static void accessWaitSecurityExchangeInput(BTSPPConnection connection)
         {
-            bTSPPConnection.waitSecurityExchange();
+            connection.waitSecurityExchange();
         }
 
         [LineNumberTableAttribute(27)]
-                internal static JSR082Connection accessConnectionForAvailable(BTSPPConnection bTSPPConnection)
+                internal static JSR082Connection accessConnectionForAvailable(BTSPPConnection connection)
         {
-            return bTSPPConnection.conn;
+            return connection.conn;
         }
 
         [LineNumberTableAttribute(27)]
-                internal static JSR082Connection accessConnectionForInputClose(BTSPPConnection bTSPPConnection)
+                internal static JSR082Connection accessConnectionForInputClose(BTSPPConnection connection)
         {
-            return bTSPPConnection.conn;
+            return connection.conn;
         }
 
         [LineNumberTableAttribute(27)]
-                internal static int accessDecrementObjects(BTSPPConnection bTSPPConnection)
+                internal static int accessDecrementObjects(BTSPPConnection connection)
         {
             // Post-decrement returns the old value. Callers ignore it and read the counter again
             // afterwards.
-            return bTSPPConnection.objects--;
+            return connection.objects--;
         }
 
         [LineNumberTableAttribute(27)]
-                internal static int accessObjects(BTSPPConnection bTSPPConnection)
+                internal static int accessObjects(BTSPPConnection connection)
         {
-            return bTSPPConnection.objects;
-        }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        [LineNumberTableAttribute(27)]
-                [ThrowsAttribute(new string[] { "java.io.IOException" })]
-        internal static void accessFinishInput(BTSPPConnection bTSPPConnection)
-        {
-            bTSPPConnection.finish();
-        }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        [LineNumberTableAttribute(27)]
-                internal static void accessWaitSecurityExchangeOutput(BTSPPConnection bTSPPConnection)
-        {
-            bTSPPConnection.waitSecurityExchange();
-        }
-
-        [LineNumberTableAttribute(27)]
-                internal static JSR082Connection accessConnectionForOutputClose(BTSPPConnection bTSPPConnection)
-        {
-            return bTSPPConnection.conn;
+            return connection.objects;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTableAttribute(27)]
                 [ThrowsAttribute(new string[] { "java.io.IOException" })]
-        internal static void accessFinishOutput(BTSPPConnection bTSPPConnection)
+        internal static void accessFinishInput(BTSPPConnection connection)
         {
-            bTSPPConnection.finish();
+            connection.finish();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        [LineNumberTableAttribute(27)]
+                internal static void accessWaitSecurityExchangeOutput(BTSPPConnection connection)
+        {
+            connection.waitSecurityExchange();
+        }
+
+        [LineNumberTableAttribute(27)]
+                internal static JSR082Connection accessConnectionForOutputClose(BTSPPConnection connection)
+        {
+            return connection.conn;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        [LineNumberTableAttribute(27)]
+                [ThrowsAttribute(new string[] { "java.io.IOException" })]
+        internal static void accessFinishOutput(BTSPPConnection connection)
+        {
+            connection.finish();
         }
 
         [InnerClass(null, Modifiers.Private | Modifiers.Final)]
@@ -281,9 +275,9 @@ namespace com.sun.midp.io.j2me.btspp
 
                         [MethodImpl(MethodImplOptions.NoInlining)]
                         [LineNumberTableAttribute(92)]
-                        internal SPPInputStream(BTSPPConnection bTSPPConnection)
+                        internal SPPInputStream(BTSPPConnection connection)
                         {
-                                this.connection = bTSPPConnection;
+                                this.connection = connection;
                         }
 
                         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -294,8 +288,8 @@ namespace com.sun.midp.io.j2me.btspp
                                 // Single-byte read goes through InputStream.read(byte[]), which
                                 // ends in read(array, 0, 1) below.
                                 byte[] array = new byte[1];
-                                int num = base.read(array);
-                                if (num == -1)
+                                int count = base.read(array);
+                                if (count == -1)
                                 {
                                         return -1;
                                 }
@@ -311,8 +305,7 @@ namespace com.sun.midp.io.j2me.btspp
                         {
                                 if (isClosed)
                                 {
-                                        string text = "stream closed";
-                                        throw new IOException(text);
+                                        throw new IOException("stream closed");
                                 }
                                 // Blocks until security setup (authentication, encryption) is
                                 // done, so no data flows before it.
@@ -327,8 +320,7 @@ namespace com.sun.midp.io.j2me.btspp
                         {
                                 if (isClosed)
                                 {
-                                        string text = "stream closed";
-                                        throw new IOException(text);
+                                        throw new IOException("stream closed");
                                 }
                                 // Reports the bytes the connection has ready. It does not wait for
                                 // the security exchange.
@@ -373,19 +365,19 @@ namespace com.sun.midp.io.j2me.btspp
 
                         [MethodImpl(MethodImplOptions.NoInlining)]
                         [LineNumberTableAttribute(135)]
-                        internal SPPOutputStream(BTSPPConnection bTSPPConnection)
+                        internal SPPOutputStream(BTSPPConnection connection)
                         {
-                                this.connection = bTSPPConnection;
+                                this.connection = connection;
                         }
 
                         [MethodImpl(MethodImplOptions.NoInlining)]
                         [ThrowsAttribute(new string[] { "java.io.IOException" })]
                         [LineNumberTableAttribute(new byte[] { 88, 113 })]
-                        public override void write(int num)
+                        public override void write(int b)
                         {
                                 // Keeps only the low 8 bits, per OutputStream.write(int). For
                                 // example, 0x1FF sends 0xFF.
-                                base.write(new byte[] {unchecked((byte)num)});
+                                base.write(new byte[] {unchecked((byte)b)});
                         }
 
                         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -395,8 +387,7 @@ namespace com.sun.midp.io.j2me.btspp
                         {
                                 if (isClosed)
                                 {
-                                        string text = "stream closed";
-                                        throw new IOException(text);
+                                        throw new IOException("stream closed");
                                 }
                                 // No bytes are written until security setup on the connection has
                                 // finished.
