@@ -30,7 +30,7 @@ namespace com.sun.kvem.location
 			// Only the first provider starts the shared thread; later instances reuse it.
 			if (LocationProviderImpl.locationThread == null)
 			{
-				LocationProviderImpl.locationThread = new java.lang.Thread((java.lang.Runnable)this);
+				LocationProviderImpl.locationThread = new java.lang.Thread(this);
 				LocationProviderImpl.locationThread.start();
 			}
 		}
@@ -49,14 +49,14 @@ namespace com.sun.kvem.location
 			}
 			// Every check must hold: a field the caller requires must also be set in this
 			// provider's criteria, and the accuracies, response time and power consumption must fit.
-			int num = ((!criteria.isSpeedAndCourseRequired() || base.criteria.isSpeedAndCourseRequired()) ? 1 : 0);
-			num &= ((!criteria.isAltitudeRequired() || base.criteria.isAltitudeRequired()) ? 1 : 0);
-			num &= ((!criteria.isAddressInfoRequired() || base.criteria.isAddressInfoRequired()) ? 1 : 0);
-			num &= ((criteria.getHorizontalAccuracy() >= base.criteria.getHorizontalAccuracy()) ? 1 : 0);
-			num &= ((criteria.getVerticalAccuracy() >= base.criteria.getVerticalAccuracy()) ? 1 : 0);
-			num &= ((criteria.getPreferredResponseTime() >= base.criteria.getPreferredResponseTime()) ? 1 : 0);
-			num &= ((criteria.getPreferredPowerConsumption() == base.criteria.getPreferredPowerConsumption()) ? 1 : 0);
-			return num != 0;
+			int matches = ((!criteria.isSpeedAndCourseRequired() || base.criteria.isSpeedAndCourseRequired()) ? 1 : 0);
+			matches &= ((!criteria.isAltitudeRequired() || base.criteria.isAltitudeRequired()) ? 1 : 0);
+			matches &= ((!criteria.isAddressInfoRequired() || base.criteria.isAddressInfoRequired()) ? 1 : 0);
+			matches &= ((criteria.getHorizontalAccuracy() >= base.criteria.getHorizontalAccuracy()) ? 1 : 0);
+			matches &= ((criteria.getVerticalAccuracy() >= base.criteria.getVerticalAccuracy()) ? 1 : 0);
+			matches &= ((criteria.getPreferredResponseTime() >= base.criteria.getPreferredResponseTime()) ? 1 : 0);
+			matches &= ((criteria.getPreferredPowerConsumption() == base.criteria.getPreferredPowerConsumption()) ? 1 : 0);
+			return matches != 0;
 		}
 
 		public override void reset()
@@ -83,8 +83,8 @@ namespace com.sun.kvem.location
 			{
 				throw new java.lang.IllegalArgumentException(new java.lang.StringBuffer().append("Timeout must be larger than 0, it is: ").append(timeout).toString());
 			}
-			// State 3 is treated as out of service and fails before any polling.
-			if (getState() == 3)
+			// An out-of-service provider fails before any polling.
+			if (getState() == OUT_OF_SERVICE)
 			{
 				throw new LocationException("Provider is out of service");
 			}

@@ -48,29 +48,29 @@ namespace com.sun.kvem.location
 		})]
 		public virtual bool handleEvent(int type)
 		{
-			int num = 0;
+			int handled = 0;
 			// Codes 4000 to 4099 carry a provider state as an offset from 4000, e.g. 4001 gives
 			// state 1.
-			int num2 = type - java.lang.Integer.parseInt("4000");
+			int state = type - java.lang.Integer.parseInt("4000");
 			if (type >= java.lang.Integer.parseInt("4000") && type < java.lang.Integer.parseInt("4100"))
 			{
 				if (locationListener != null)
 				{
-					locationListener.providerStateChanged(provider, num2);
+					locationListener.providerStateChanged(provider, state);
 				}
-				// Proximity monitoring is reported active only for state 1.
-				int num3 = ((num2 == 1) ? 1 : 0);
-				ProximityNotifier.getInstance().fireMonitoringStateChanged(num3 != 0);
-				num = 1;
+				// Proximity monitoring is reported active only while the provider is available.
+				int active = ((state == LocationProvider.AVAILABLE) ? 1 : 0);
+				ProximityNotifier.getInstance().fireMonitoringStateChanged(active != 0);
+				handled = 1;
 			}
 			if (type == java.lang.Integer.parseInt("4200"))
 			{
 				// Code 4200 refreshes the last known location from the porting layer, which may be
 				// null.
 				LocationProviderImpl.setLastKnownLocation(PortingLayer.getInstance().getLocation());
-				num = 1;
+				handled = 1;
 			}
-			return num != 0;
+			return handled != 0;
 		}
 	}
 }

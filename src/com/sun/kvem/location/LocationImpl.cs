@@ -42,7 +42,7 @@ namespace com.sun.kvem.location
 		public override bool isValid()
 		{
 			// A fix without coordinates counts as invalid; every other field may still be set.
-			return (object)coordinates != null;
+			return coordinates != null;
 		}
 
 		public override long getTimestamp()

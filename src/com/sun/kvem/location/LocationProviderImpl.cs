@@ -30,9 +30,9 @@ namespace com.sun.kvem.location
         private static global::java.util.Vector proximityListeners;
 
         [global::IKVM.Attributes.Throws(new string[] { "javax.microedition.location.LocationException", "java.lang.InterruptedException" })]
-        protected internal abstract global::javax.microedition.location.Location getLocationImpl(int i);
+        protected internal abstract global::javax.microedition.location.Location getLocationImpl(int timeout);
 
-        public abstract bool matchesCriteria(global::javax.microedition.location.Criteria c);
+        public abstract bool matchesCriteria(global::javax.microedition.location.Criteria criteria);
 
         public abstract int getDefaultInterval();
 
@@ -67,7 +67,7 @@ namespace com.sun.kvem.location
                 // Out-of-service providers are counted whether or not they match the criteria. The
                 // exception below is thrown only when every provider, matching or not, is in state
                 // 3.
-                if (provider.getState() == 3)
+                if (provider.getState() == OUT_OF_SERVICE)
                 {
                     outOfServiceCount++;
                 }
@@ -225,7 +225,7 @@ namespace com.sun.kvem.location
             // waiting for the old interval to end.
             lock (this)
             {
-                ((global::java.lang.Object)this).notify();
+                notify();
             }
         }
         
@@ -247,7 +247,7 @@ namespace com.sun.kvem.location
                             lock (this)
                             {
                                 initialLocationNotification();
-                                ((global::java.lang.Object)this).wait(waitMillis);
+                                wait(waitMillis);
                                 // Checked again after waking because setLocationListener may have
                                 // removed the listener or set interval 0 during the wait.
                                 if (locationListener == null || interval == 0)
@@ -282,7 +282,7 @@ namespace com.sun.kvem.location
                         {
                             if (locationListener == null || interval == 0)
                             {
-                                ((global::java.lang.Object)this).wait();
+                                wait();
                             }
                         }
                         initialLocationNotification();

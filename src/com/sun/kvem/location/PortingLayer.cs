@@ -34,25 +34,25 @@ namespace com.sun.kvem.location
 
 		private static PortingLayer Instance;
 
-		public abstract float azimuthTo(double d1, double d2, float f1, double d3, double d4, float f2);
+		public abstract float azimuthTo(double lat1, double lon1, float alt1, double lat2, double lon2, float alt2);
 
-		public abstract float distance(double d1, double d2, double d3, double d4);
+		public abstract float distance(double lat1, double lon1, double lat2, double lon2);
 
-		public abstract void checkForPermission(int i);
+		public abstract void checkForPermission(int permission);
 
-		public abstract int addLandmark(String str, byte[] barr);
+		public abstract int addLandmark(String store, byte[] landmark);
 
-		public abstract void updateLandmark(String str, int i, byte[] barr);
+		public abstract void updateLandmark(String store, int index, byte[] landmark);
 
-		public abstract void deleteLandmark(String str, int i);
+		public abstract void deleteLandmark(String store, int index);
 
-		public abstract Vector getCategories(String str);
+		public abstract Vector getCategories(String store);
 
-		public abstract void addCategory(String str1, String str2);
+		public abstract void addCategory(String store, String category);
 
-		public abstract void deleteCategory(String str1, String str2);
+		public abstract void deleteCategory(String store, String category);
 
-		public abstract byte[] getLandmarks(String str);
+		public abstract byte[] getLandmarks(String store);
 
 		public abstract bool isOrientationSupported();
 
@@ -60,13 +60,13 @@ namespace com.sun.kvem.location
 
 		public abstract LocationProviderImpl[] getProviders();
 
-		public abstract void registerLocationListener(javax.microedition.location.LocationListener ll, javax.microedition.location.LocationProvider lp);
+		public abstract void registerLocationListener(javax.microedition.location.LocationListener listener, javax.microedition.location.LocationProvider provider);
 
 		public abstract javax.microedition.location.Location getLocation();
 
 		public abstract int getProviderState();
 
-		public abstract void updatePositionData(long l);
+		public abstract void updatePositionData(long time);
 
 		public abstract void reset();
 

@@ -36,7 +36,7 @@ namespace com.sun.kvem.location
             // object only when this is the singleton.
             lock (this)
             {
-                ((global::java.lang.Object)getInstance()).notify();
+                getInstance().notify();
             }
         }
 
@@ -129,7 +129,7 @@ namespace com.sun.kvem.location
                         }
                         lock (this)
                         {
-                            ((global::java.lang.Object)this).wait(1000L);
+                            wait(1000L);
                         }
                     }
                     else
@@ -138,7 +138,7 @@ namespace com.sun.kvem.location
                         {
                             if (proximityListeners.size() == 0)
                             {
-                                ((global::java.lang.Object)this).wait();
+                                wait();
                             }
                         }
                     }
@@ -183,7 +183,7 @@ namespace com.sun.kvem.location
                     return result;
                 }
                 global::javax.microedition.location.QualifiedCoordinates qualifiedCoordinates = location.getQualifiedCoordinates();
-                float num = coordinates.distance(qualifiedCoordinates);
+                float distance = coordinates.distance(qualifiedCoordinates);
                 float horizontalAccuracy = qualifiedCoordinates.getHorizontalAccuracy();
                 if (global::java.lang.Float.isNaN(horizontalAccuracy))
                 {
@@ -192,7 +192,7 @@ namespace com.sun.kvem.location
                 // Reported accuracy widens the radius. For example, distance 120 m with accuracy
                 // 30 m and radius 100 m gives 90, which is within 100, so the event fires. An
                 // unknown accuracy of NaN counts as 0.
-                if (num - horizontalAccuracy <= proximityRadius)
+                if (distance - horizontalAccuracy <= proximityRadius)
                 {
                     listener.proximityEvent(coordinates, location);
                     result = true;

@@ -88,14 +88,14 @@ namespace com.sun.kvem.payment
             // leaves state at its default of 0.
             switch (t.getState())
             {
-                case 3:
-                    state = 0;
+                case Transaction.SUCCESSFUL:
+                    state = TransactionRecord.TRANSACTION_SUCCESSFUL;
                     break;
-                case 5:
-                    state = 2;
+                case Transaction.REJECTED:
+                    state = TransactionRecord.TRANSACTION_REJECTED;
                     break;
-                case 4:
-                    state = 1;
+                case Transaction.FAILED:
+                    state = TransactionRecord.TRANSACTION_FAILED;
                     break;
             }
             timestamp = endTimestamp;
