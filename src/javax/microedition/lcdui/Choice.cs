@@ -25,25 +25,25 @@ namespace javax.microedition.lcdui
 
 		int size();
 
-		string getString(int i);
+		string getString(int index);
 
-		Image getImage(int i);
+		Image getImage(int index);
 
 		int append(string str, Image i);
 
 		void insert(int i1, string str, Image i2);
 
-		void delete(int i);
+		void delete(int index);
 
 		void set(int i1, string str, Image i2);
 
-		bool isSelected(int i);
+		bool isSelected(int index);
 
 		int getSelectedIndex();
 
 		int getSelectedFlags(bool[] barr);
 
-		void setSelectedIndex(int i, bool b);
+		void setSelectedIndex(int index, bool selected);
 
 		void setSelectedFlags(bool[] barr);
 	}

@@ -5,11 +5,11 @@ namespace javax.microedition.lcdui
 	/// </summary>
 	public interface Layout
 	{
-		int setWidth(int p0);
+		int setWidth(int width);
 
 		int getHeight();
 
-		void setMaxHeight(int p0);
+		void setMaxHeight(int maxHeight);
 
 		void paint(Graphics p0, bool p1, bool p2);
 

@@ -5,7 +5,7 @@ namespace javax.microedition.location
 	/// </summary>
 	public interface ProximityListener
 	{
-		void monitoringStateChanged(bool b);
+		void monitoringStateChanged(bool isMonitoringActive);
 
 		void proximityEvent(Coordinates c, Location l);
 	}

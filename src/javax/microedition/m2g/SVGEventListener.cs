@@ -5,18 +5,18 @@ namespace javax.microedition.m2g
 	/// </summary>
 	public interface SVGEventListener
 	{
-		void keyPressed(int i);
+		void keyPressed(int keyCode);
 
-		void keyReleased(int i);
+		void keyReleased(int keyCode);
 
-		void pointerPressed(int i1, int i2);
+		void pointerPressed(int x, int y);
 
-		void pointerReleased(int i1, int i2);
+		void pointerReleased(int x, int y);
 
 		void hideNotify();
 
 		void showNotify();
 
-		void sizeChanged(int i1, int i2);
+		void sizeChanged(int width, int height);
 	}
 }

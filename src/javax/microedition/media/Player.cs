@@ -74,7 +74,7 @@ namespace javax.microedition.media
 		[Throws(new string[] {
 			"javax.microedition.media.MediaException"
 		})]
-		long setMediaTime(long l);
+		long setMediaTime(long time);
 
 		long getMediaTime();
 
@@ -84,7 +84,7 @@ namespace javax.microedition.media
 
 		string getContentType();
 
-		void setLoopCount(int i);
+		void setLoopCount(int count);
 
 		void addPlayerListener(PlayerListener pl);
 

@@ -9,12 +9,12 @@ namespace javax.microedition.media.control
 	{
 		// Frames are ints and times are longs, and mapFrameToTime and mapTimeToFrame convert
 		// between the two.
-		int seek(int i);
+		int seek(int frame);
 
-		int skip(int i);
+		int skip(int frames);
 
-		long mapFrameToTime(int i);
+		long mapFrameToTime(int frame);
 
-		int mapTimeToFrame(long l);
+		int mapTimeToFrame(long time);
 	}
 }

@@ -28,13 +28,13 @@ namespace javax.microedition.media.control
 		[Throws(new string[] {
 			"javax.microedition.media.MediaException"
 		})]
-		int[] getProgram(int i);
+		int[] getProgram(int channel);
 
-		int getChannelVolume(int i);
+		int getChannelVolume(int channel);
 
 		void setProgram(int i1, int i2, int i3);
 
-		void setChannelVolume(int i1, int i2);
+		void setChannelVolume(int channel, int volume);
 
 		[Throws(new string[] {
 			"javax.microedition.media.MediaException"
@@ -44,7 +44,7 @@ namespace javax.microedition.media.control
 		[Throws(new string[] {
 			"javax.microedition.media.MediaException"
 		})]
-		int[] getProgramList(int i);
+		int[] getProgramList(int bank);
 
 		[Throws(new string[] {
 			"javax.microedition.media.MediaException"

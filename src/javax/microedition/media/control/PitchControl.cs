@@ -9,7 +9,7 @@ namespace javax.microedition.media.control
 	{
 		// getMinPitch and getMaxPitch bound the value, and setPitch returns the pitch actually
 		// applied.
-		int setPitch(int i);
+		int setPitch(int pitch);
 
 		int getPitch();
 

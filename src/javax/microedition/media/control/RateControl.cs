@@ -9,7 +9,7 @@ namespace javax.microedition.media.control
 	{
 		// getMinRate and getMaxRate bound the value, and setRate returns the rate actually
 		// applied.
-		int setRate(int i);
+		int setRate(int rate);
 
 		int getRate();
 

@@ -32,7 +32,7 @@ namespace javax.microedition.media.control
 		[Throws(new string[] {
 			"javax.microedition.media.MediaException"
 		})]
-		int setRecordSizeLimit(int i);
+		int setRecordSizeLimit(int size);
 
 		[Throws(new string[] {
 			"java.io.IOException"

@@ -16,7 +16,7 @@ namespace javax.microedition.media.control
 			public const long RESET = 9223372036854775807L;
 		}
 
-		void setStopTime(long l);
+		void setStopTime(long stopTime);
 
 		long getStopTime();
 	}

@@ -11,7 +11,7 @@ namespace javax.microedition.media.control
 	})]
 	public interface TempoControl : Control, RateControl
 	{
-		int setTempo(int i);
+		int setTempo(int tempo);
 
 		int getTempo();
 	}

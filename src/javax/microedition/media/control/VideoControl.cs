@@ -20,23 +20,23 @@ namespace javax.microedition.media.control
 		// Declared with new, so it hides GUIControl.initDisplayMode, which has the same signature.
 		new object initDisplayMode(int i, object obj);
 
-		void setDisplayLocation(int i1, int i2);
+		void setDisplayLocation(int x, int y);
 
 		int getDisplayX();
 
 		int getDisplayY();
 
-		void setVisible(bool b);
+		void setVisible(bool visible);
 
 		[Throws(new string[] {
 			"javax.microedition.media.MediaException"
 		})]
-		void setDisplaySize(int i1, int i2);
+		void setDisplaySize(int width, int height);
 
 		[Throws(new string[] {
 			"javax.microedition.media.MediaException"
 		})]
-		void setDisplayFullScreen(bool b);
+		void setDisplayFullScreen(bool fullScreen);
 
 		int getSourceWidth();
 

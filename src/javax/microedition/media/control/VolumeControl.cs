@@ -8,11 +8,11 @@ namespace javax.microedition.media.control
 	public interface VolumeControl : Control
 	{
 		// Mute state and level have separate getters, and setLevel returns an int.
-		void setMute(bool b);
+		void setMute(bool mute);
 
 		bool isMuted();
 
-		int setLevel(int i);
+		int setLevel(int level);
 
 		int getLevel();
 	}

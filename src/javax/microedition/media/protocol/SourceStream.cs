@@ -38,7 +38,7 @@ namespace javax.microedition.media.protocol
 		[Throws(new string[] {
 			"java.io.IOException"
 		})]
-		long seek(long l);
+		long seek(long position);
 
 		ContentDescriptor getContentDescriptor();
 
