@@ -17,7 +17,7 @@ namespace javax.microedition.content
 		{
 			// Only the three codes declared below (1 to 3) are accepted; zero, negative or larger
 			// values throw before the field is set.
-			if (errcode < 1 || errcode > 3)
+			if (errcode < NO_REGISTERED_HANDLER || errcode > AMBIGUOUS)
 			{
 				throw new IllegalArgumentException();
 			}

@@ -83,9 +83,7 @@ namespace javax.microedition.lcdui
 			// finished clip change.
 			lock (this)
 			{
-				int ret = base.getClipX();
-
-				return ret;
+				return base.getClipX();
 			}
 		}
 		
@@ -97,9 +95,7 @@ namespace javax.microedition.lcdui
 		{
 			lock (this)
 			{
-				int ret = base.getClipY();
-
-				return ret;
+				return base.getClipY();
 			}
 		}
 		

@@ -13,7 +13,7 @@ namespace javax.microedition.media
 		private static long offset;
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static void cne()
+		public static void ensureInitialized()
 		{
 		}
 

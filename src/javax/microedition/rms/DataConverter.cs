@@ -14,38 +14,38 @@ namespace javax.microedition.rms
 		private DataConverter()
 		{
 		}
-		public static int getInt(byte[] @bytes, int @offset)
+		public static int getInt(byte[] bytes, int offset)
 		{
 			return 0;
 		}
-		public static int putInt(int @val, byte[] @bytes, int @offset)
+		public static int putInt(int val, byte[] bytes, int offset)
 		{
 			return 0;
 		}
-		public static long getLong(byte[] @bytes, int @offset)
+		public static long getLong(byte[] bytes, int offset)
 		{
 			return 0L;
 		}
-		public static int putLong(long @val, byte[] @bytes, int @offset)
+		public static int putLong(long val, byte[] bytes, int offset)
 		{
 			return 0;
 		}
 		/// <summary>
 		/// Character '0', not char zero.
 		/// </summary>
-		public static char getChar(byte[] @bytes, int @offset)
+		public static char getChar(byte[] bytes, int offset)
 		{
 			return '0';
 		}
-		public static int putChar(char @val, byte[] @bytes, int @offset)
+		public static int putChar(char val, byte[] bytes, int offset)
 		{
 			return 0;
 		}
-		public static string getString(byte[] @bytes, int @offset, int @length)
+		public static string getString(byte[] bytes, int offset, int length)
 		{
 			return null;
 		}
-		public static int putString(string @val, byte[] @bytes, int @offset)
+		public static int putString(string val, byte[] bytes, int offset)
 		{
 			return 0;
 		}

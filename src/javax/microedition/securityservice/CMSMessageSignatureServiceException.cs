@@ -11,8 +11,7 @@ namespace javax.microedition.securityservice
 		private byte reasonCode;
 
 		/// <summary>
-		/// Reason codes run 1 to 8. getMessageForReason matches these literal values, so
-		/// renumbering one means changing its case too.
+		/// Reason codes run 1 to 8; getMessageForReason has a case for each.
 		/// </summary>
 		public const byte CRYPTO_FAILURE = 1;
 
@@ -33,18 +32,18 @@ namespace javax.microedition.securityservice
 		[LineNumberTable(new byte[] { 47, 159, 11, 166, 166, 166, 166, 166, 166, 166, 166 }), MethodImpl(MethodImplOptions.NoInlining)]
 		internal static string getMessageForReason(int reason)
 		{
-			// Cases must match the reason constants above. Any other value, negatives included,
-			// yields "Unknown reason (n)", so 9 gives "Unknown reason (9)".
+			// Any other value, negatives included, yields "Unknown reason (n)", so 9 gives
+			// "Unknown reason (9)".
 			return reason switch
 			{
-				1 => "Failed to perform cryptographic function", 
-				2 => "Formatting error during cryptographic processing", 
-				3 => "Detached signatures not supported", 
-				4 => "Opaque signatures not supported", 
-				5 => "Security element is busy", 
-				6 => "Security element failure", 
-				7 => "Security element failed cryptographic request", 
-				8 => "Certificate was not found for cryptographic operation", 
+				CRYPTO_FAILURE => "Failed to perform cryptographic function", 
+				CRYPTO_FORMAT_ERROR => "Formatting error during cryptographic processing", 
+				CRYPTO_NO_DETACHED_SIG => "Detached signatures not supported", 
+				CRYPTO_NO_OPAQUE_SIG => "Opaque signatures not supported", 
+				SE_BUSY => "Security element is busy", 
+				SE_FAILURE => "Security element failure", 
+				SE_CRYPTO_FAILURE => "Security element failed cryptographic request", 
+				CRYPTO_NO_CERTIFICATE => "Certificate was not found for cryptographic operation", 
 				_ => new java.lang.StringBuffer().append("Unknown reason (").append(reason).append(")")
 					.toString(), 
 			};
@@ -52,7 +51,7 @@ namespace javax.microedition.securityservice
 
 		public byte getReason()
 		{
-			return (byte)reasonCode;
+			return reasonCode;
 		}
 
 		/// <summary>

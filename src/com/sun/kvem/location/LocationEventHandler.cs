@@ -59,8 +59,7 @@ namespace com.sun.kvem.location
 					locationListener.providerStateChanged(provider, state);
 				}
 				// Proximity monitoring is reported active only while the provider is available.
-				int active = ((state == LocationProvider.AVAILABLE) ? 1 : 0);
-				ProximityNotifier.getInstance().fireMonitoringStateChanged(active != 0);
+				ProximityNotifier.getInstance().fireMonitoringStateChanged(state == LocationProvider.AVAILABLE);
 				handled = 1;
 			}
 			if (type == java.lang.Integer.parseInt("4200"))

@@ -28,27 +28,26 @@ namespace com.sun.kvem.jsr082.bluetooth
 
 		public sealed override bool authenticate()
 		{
-			return bcc.authenticate((RemoteDeviceImpl)this);
+			return bcc.authenticate(this);
 		}
 
 		public sealed override bool encrypt(Connection conn, bool on)
 		{
-			int num = (on ? 1 : 0);
 			BluetoothConnection bluetoothConnection = RemoteDeviceImpl.getBluetoothConnection(conn);
 			RemoteDeviceImpl remoteDevice = bluetoothConnection.getRemoteDevice();
 			// Encryption is only applied to a connection whose remote end is this device.
-			if (!base.equals((object)remoteDevice))
+			if (!base.equals(remoteDevice))
 			{
 				throw new java.lang.IllegalArgumentException("connection to other device");
 			}
-			return bcc.encrypt((RemoteDeviceImpl)this, bluetoothConnection, (num != 0) ? true : false);
+			return bcc.encrypt(this, bluetoothConnection, on);
 		}
 
 		public sealed override bool authorize(Connection conn)
 		{
 			BluetoothConnection bluetoothConnection = RemoteDeviceImpl.getBluetoothConnection(conn);
 			RemoteDeviceImpl remoteDevice = bluetoothConnection.getRemoteDevice();
-			if (!base.equals((object)remoteDevice))
+			if (!base.equals(remoteDevice))
 			{
 				throw new java.lang.IllegalArgumentException("connection to other device");
 			}
@@ -65,7 +64,7 @@ namespace com.sun.kvem.jsr082.bluetooth
 					return true;
 				}
 				// A trusted device skips the BCC authorization request.
-				bool authorized = isTrustedDevice() || bcc.authorize((RemoteDeviceImpl)this, bluetoothConnection);
+				bool authorized = isTrustedDevice() || bcc.authorize(this, bluetoothConnection);
 				// Authorization also needs authentication; if authentication fails the connection
 				// stays unauthorized and false is returned.
 				if (authorized && !isAuthenticated() && !authenticate())
@@ -112,27 +111,26 @@ namespace com.sun.kvem.jsr082.bluetooth
 
 		public sealed override bool isTrustedDevice()
 		{
-			return bcc.isTrustedDevice((RemoteDeviceImpl)this);
+			return bcc.isTrustedDevice(this);
 		}
 
 		public sealed override bool isAuthenticated()
 		{
-			return bcc.isAuthenticated((RemoteDeviceImpl)this);
+			return bcc.isAuthenticated(this);
 		}
 
 		public sealed override bool isEncrypted()
 		{
-			return bcc.isEncrypted((RemoteDeviceImpl)this);
+			return bcc.isEncrypted(this);
 		}
 
 		public sealed override string getFriendlyName(bool alwaysAsk)
 		{
-			int num = (alwaysAsk ? 1 : 0);
 			// The name is cached after the first lookup; alwaysAsk forces a fresh query to the
 			// BCC.
-			if (friendlyName == null || num != 0)
+			if (friendlyName == null || alwaysAsk)
 			{
-				friendlyName = bcc.getFriendlyName((RemoteDeviceImpl)this);
+				friendlyName = bcc.getFriendlyName(this);
 			}
 			return friendlyName;
 		}
@@ -149,7 +147,7 @@ namespace com.sun.kvem.jsr082.bluetooth
 			{
 				return false;
 			}
-			if (!base.equals((object)remoteDevice))
+			if (!base.equals(remoteDevice))
 			{
 				throw new java.lang.IllegalArgumentException("connection to other device");
 			}

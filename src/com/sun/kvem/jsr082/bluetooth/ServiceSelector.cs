@@ -35,7 +35,7 @@ internal ServiceSelector(int[] attributeSet, UUID[] uuidSet, RemoteDevice btDev)
 internal ServiceRecord getServiceRecord() {
     // Stays null if the constructor throws, so the wait and close below are skipped.
     SDPClient client = null;
-    int tranID = (int)SDPClient.newTransactionID();
+    int tranID = SDPClient.newTransactionID();
 
     try {
         client = new SDPClient(btDev.getBluetoothAddress());

@@ -37,7 +37,7 @@ namespace com.sun.kvem.io.j2me.irdaobex
         }
 
         [HideFromJava]
-        void ImplicitlyTrustedClass.initSecurityDomain(SecurityDomain a_securityDomain)
+        void ImplicitlyTrustedClass.initSecurityDomain(SecurityDomain securityDomain)
         {
             // Calling this through the interface always throws AbstractMethodError.
             throw new AbstractMethodError("com.sun.kvem.io.j2me.irdaobex.Protocol.initSecurityDomain(Lcom.sun.midp.security.SecurityDomain;)V");

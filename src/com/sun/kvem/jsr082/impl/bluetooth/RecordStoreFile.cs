@@ -6,11 +6,11 @@ namespace com.sun.kvem.jsr082.impl.bluetooth
 	/// </summary>
 	internal sealed class RecordStoreFile : java.io.ByteArrayOutputStream
 	{
-		private readonly SDDBStorageImpl outerInstance;
+		private readonly SDDBStorageImpl storage;
 		
-		internal RecordStoreFile(SDDBStorageImpl enclosingInstance)
+		internal RecordStoreFile(SDDBStorageImpl storage)
 		{
-			this.outerInstance = enclosingInstance;
+			this.storage = storage;
 		}
 	}
 }
