@@ -116,7 +116,7 @@ namespace Tests
 		public void AClientSessionPutsGetsSetsThePathDeletesAndDisconnects()
 		{
 			var store = new Store();
-			var session = open("O1", store, null);
+			var session = open("store", store, null);
 			Assert.Equal(0xA0, session.connect(null).getResponseCode());
 			Assert.True(session.getConnectionID() >= 1);
 
@@ -163,18 +163,18 @@ namespace Tests
 		public void AuthenticationIsAcceptedWithTheRightPasswordAndRefusedWithAWrongOne()
 		{
 			var store = new Store { challenge = true };
-			var session = open("O1-auth", store, new Credentials("pw"));
+			var session = open("store-auth", store, new Credentials("pw"));
 			session.setAuthenticator(new Credentials("pw"));
 			Assert.Equal(0xA0, session.connect(null).getResponseCode());
 
 			var strict = new Store { challenge = true };
-			var refused = open("O1-refused", strict, new Credentials("x"));
+			var refused = open("store-refused", strict, new Credentials("x"));
 			refused.setAuthenticator(new Credentials("pw"));
 			Assert.Equal(0xC1, refused.connect(null).getResponseCode());
 			Assert.Equal(new[] { "failure u" }, strict.calls);
 			Assert.Equal("not connected", Assert.Throws<java.io.IOException>(() => refused.put(null)).getMessage());
 
-			var doubted = open("O1-doubted", new Store(), new Credentials("x"));
+			var doubted = open("store-doubted", new Store(), new Credentials("x"));
 			doubted.setAuthenticator(new Credentials("pw"));
 			HeaderSet challenge = doubted.createHeaderSet();
 			challenge.createAuthenticationChallenge("client", false, true);
@@ -184,10 +184,10 @@ namespace Tests
 		[Fact]
 		public void ANotifierServesTheDefaultHandlerUntilItIsClosed()
 		{
-			var notifier = (SessionNotifierImpl)new com.sun.midp.io.j2me.irdaobex.Protocol().openPrim("//localhost;ias=O2", 3, false);
+			var notifier = (SessionNotifierImpl)new com.sun.midp.io.j2me.irdaobex.Protocol().openPrim("//localhost;ias=default", 3, false);
 			Assert.Throws<java.lang.NullPointerException>(() => notifier.acceptAndOpen(null));
 			Task.Run(() => notifier.acceptAndOpen(new com.sun.kvem.jsr082.impl.FakeServerRequestHandler()));
-			var session = (ClientSessionImpl)new com.sun.midp.io.j2me.irdaobex.Protocol().openPrim("//discover;ias=O2", 3, false);
+			var session = (ClientSessionImpl)new com.sun.midp.io.j2me.irdaobex.Protocol().openPrim("//discover;ias=default", 3, false);
 
 			Assert.Equal(0xA0, session.connect(null).getResponseCode());
 			Operation put = session.put(named(session, "x"));
@@ -200,7 +200,7 @@ namespace Tests
 
 			notifier.close();
 			Assert.Equal("session closed", Assert.Throws<java.io.IOException>(() => notifier.acceptAndOpen(new com.sun.kvem.jsr082.impl.FakeServerRequestHandler())).getMessage());
-			Assert.Throws<java.io.IOException>(() => new com.sun.midp.io.j2me.irdaobex.Protocol().openPrim("//discover;ias=O2", 3, false));
+			Assert.Throws<java.io.IOException>(() => new com.sun.midp.io.j2me.irdaobex.Protocol().openPrim("//discover;ias=default", 3, false));
 		}
 
 		[Fact]
@@ -210,16 +210,16 @@ namespace Tests
 			monitor.attach();
 			try
 			{
-				var notifier = (SessionNotifierImpl)new com.sun.kvem.io.j2me.irdaobex.Protocol().openPrim("//localhost;ias=O3", 3, false);
+				var notifier = (SessionNotifierImpl)new com.sun.kvem.io.j2me.irdaobex.Protocol().openPrim("//localhost;ias=monitored", 3, false);
 				Task.Run(() => notifier.acceptAndOpen(new Store()));
-				var session = (ClientSessionImpl)new com.sun.kvem.io.j2me.irdaobex.Protocol().openPrim("//discover;ias=O3", 3, false);
+				var session = (ClientSessionImpl)new com.sun.kvem.io.j2me.irdaobex.Protocol().openPrim("//discover;ias=monitored", 3, false);
 				Assert.Equal(0xA0, session.connect(null).getResponseCode());
 				session.close();
 				notifier.close();
 
 				byte[] connect = { 0x80, 0x00, 0x07, 0x10, 0x00, 0x10, 0x00 };
-				var sent = monitor.streams.Find(s => s.url == "irdaobex://discover;ias=O3" && s.direction == com.sun.kvem.netmon.StreamAgent.OUT);
-				var received = monitor.streams.Find(s => s.url == "irdaobex://localhost;ias=O3" && s.direction == com.sun.kvem.netmon.StreamAgent.IN);
+				var sent = monitor.streams.Find(s => s.url == "irdaobex://discover;ias=monitored" && s.direction == com.sun.kvem.netmon.StreamAgent.OUT);
+				var received = monitor.streams.Find(s => s.url == "irdaobex://localhost;ias=monitored" && s.direction == com.sun.kvem.netmon.StreamAgent.IN);
 				Assert.Equal(connect, sent.bytes.ToArray());
 				Assert.Equal(connect, received.bytes.ToArray());
 				Assert.Equal(1, sent.closes);

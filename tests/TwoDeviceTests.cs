@@ -70,7 +70,7 @@ namespace Tests
 	}
 
 	/// <summary>Service selection, serial port connections and their security between this
-	/// process's device A and other emulated devices (B3-B5).</summary>
+	/// process's device A and other emulated devices.</summary>
 	[Collection("netmon")]
 	public class TwoDeviceTests : IDisposable
 	{
