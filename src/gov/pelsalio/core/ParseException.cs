@@ -24,7 +24,7 @@ namespace gov.pelsalio.core
 		/// Rebuilds the exception during .NET deserialization; hidden from Java callers.
 		/// </summary>
 		[HideFromJava]
-		protected ParseException(SerializationInfo a, StreamingContext b): base(a, b)
+		protected ParseException(SerializationInfo info, StreamingContext context): base(info, context)
 		{
 		}
 	}

@@ -29,22 +29,22 @@ namespace javax.microedition.lcdui
 
 		Image getImage(int index);
 
-		int append(string str, Image i);
+		int append(string str, Image image);
 
-		void insert(int i1, string str, Image i2);
+		void insert(int index, string str, Image image);
 
 		void delete(int index);
 
-		void set(int i1, string str, Image i2);
+		void set(int index, string str, Image image);
 
 		bool isSelected(int index);
 
 		int getSelectedIndex();
 
-		int getSelectedFlags(bool[] barr);
+		int getSelectedFlags(bool[] flags);
 
 		void setSelectedIndex(int index, bool selected);
 
-		void setSelectedFlags(bool[] barr);
+		void setSelectedFlags(bool[] flags);
 	}
 }

@@ -81,6 +81,6 @@ namespace javax.microedition.media
 		/// The object argument carries data for the event, and its runtime type varies. Check the
 		/// event string before casting it.
 		/// </summary>
-		void playerUpdate(Player p, string str, object obj);
+		void playerUpdate(Player player, string eventName, object eventData);
 	}
 }

@@ -23,8 +23,8 @@ namespace javax.microedition.midlet
         /// fail. It stays hidden from Java callers.
         /// </summary>
         [global::IKVM.Attributes.HideFromJava]
-        protected MIDletStateChangeException(global::System.Runtime.Serialization.SerializationInfo a, global::System.Runtime.Serialization.StreamingContext b) : 
-                base(a, b)
+        protected MIDletStateChangeException(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
+                base(info, context)
         { }
     }
 }

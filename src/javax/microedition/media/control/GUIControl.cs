@@ -16,6 +16,6 @@ namespace javax.microedition.media.control
 			public const int USE_GUI_PRIMITIVE = 0;
 		}
 
-		object initDisplayMode(int i, object obj);
+		object initDisplayMode(int mode, object arg);
 	}
 }

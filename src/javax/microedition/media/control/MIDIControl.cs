@@ -58,6 +58,6 @@ namespace javax.microedition.media.control
 
 		void shortMidiEvent(int i1, int i2, int i3);
 
-		int longMidiEvent(byte[] barr, int i1, int i2);
+		int longMidiEvent(byte[] data, int offset, int length);
 	}
 }

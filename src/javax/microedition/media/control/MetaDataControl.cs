@@ -31,6 +31,6 @@ namespace javax.microedition.media.control
 
 		string[] getKeys();
 
-		string getKeyValue(string str);
+		string getKeyValue(string key);
 	}
 }

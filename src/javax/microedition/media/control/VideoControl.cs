@@ -18,7 +18,7 @@ namespace javax.microedition.media.control
 		}
 
 		// Declared with new, so it hides GUIControl.initDisplayMode, which has the same signature.
-		new object initDisplayMode(int i, object obj);
+		new object initDisplayMode(int mode, object arg);
 
 		void setDisplayLocation(int x, int y);
 

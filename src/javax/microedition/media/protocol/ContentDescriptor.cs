@@ -8,7 +8,7 @@ namespace javax.microedition.media.protocol
 		/// <summary>
 		/// Holds the content type passed to the constructor.
 		/// </summary>
-		private string encoding;
+		private string contentType;
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(new byte[]
@@ -18,12 +18,12 @@ namespace javax.microedition.media.protocol
 		public ContentDescriptor(string contentType)
 		{
 			// Stored unchecked, so null or empty values come back unchanged.
-			this.encoding = contentType;
+			this.contentType = contentType;
 		}
 
 		public virtual string getContentType()
 		{
-			return this.encoding;
+			return this.contentType;
 		}
 	}
 }

@@ -29,7 +29,7 @@ namespace javax.microedition.media.protocol
 		[Throws(new string[] {
 			"java.io.IOException"
 		})]
-		int read(byte[] barr, int i1, int i2);
+		int read(byte[] b, int off, int len);
 
 		long tell();
 
