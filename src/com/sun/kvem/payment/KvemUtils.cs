@@ -74,7 +74,7 @@ namespace com.sun.kvem.payment
             // "23".
             for (int i = width; --i >= 0; num /= 10)
             {
-                buf[i] = (char)('0' + (char)(num % 10));
+                buf[i] = (char)('0' + num % 10);
             }
         }
 

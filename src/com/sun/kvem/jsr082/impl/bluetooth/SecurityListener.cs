@@ -78,14 +78,14 @@ internal sealed class SecurityListener : java.lang.Object, java.lang.Runnable
 		{
 			throw new java.io.IOException("internal error");
 		}
-		int wantNotifications = ((sbyte) requestBytes[1] == 0) ? 0 : 1;
+		bool wantNotifications = requestBytes[1] != 0;
 		byte[] response = new byte[1];
 		try
 		{
 			switch (requestBytes[0])
 			{
 			case ENCRYPT:
-				returnValue = ((!processCmdEncrypt(rdi, wantNotifications == 1)) ? 0 : 1);
+				returnValue = ((!processCmdEncrypt(rdi, wantNotifications)) ? 0 : 1);
 				break;
 			case AUTHENTICATE:
 				returnValue = ((!processCmdAuthenticate(rdi)) ? 0 : 1);
